@@ -1,0 +1,40 @@
+using System.Windows;
+using AlneVan.StringResources;
+using TransferProfilesLib;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+
+namespace AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages
+{
+    /// <summary>
+    /// Shown when SFTP sign-in fails over private key details. The headline is the shared
+    /// ConnectionFailed text, and LinkText carries the specific cause.
+    /// </summary>
+    public class IncorrectPrivateKeyDetailsBannerMsg : SftpAuthenticationBannerMessage
+    {
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IncorrectPrivateKeyDetailsBannerMsg()
+            : base()
+        {
+            Text = Strings.ConnectionFailed;
+            LinkText = Strings.IncorrectPrivateKeyDetails;
+        }
+
+    }
+
+    /// <summary>
+    /// Uses the same headline as the key-details banner, so only LinkText tells these two failures
+    /// apart.
+    /// </summary>
+    public class PartialAuthenticationBannerMsg : SftpAuthenticationBannerMessage
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PartialAuthenticationBannerMsg()
+            : base()
+        {
+            Text = Strings.ConnectionFailed;
+            LinkText = Strings.PleaseSelectBothAuthenticationMethods;
+        }
+    }
+}

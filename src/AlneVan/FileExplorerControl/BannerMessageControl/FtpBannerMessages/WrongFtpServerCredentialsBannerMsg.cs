@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+
+namespace AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages
+{
+    /// <summary>
+    /// Uses ConnectionRefused rather than ConnectionFailed as its headline. The cause text names
+    /// the FTP server, not the proxy.
+    /// </summary>
+    public class WrongFtpServerCredentialsBannerMsg : FtpServerSettingsBannerMessage
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public WrongFtpServerCredentialsBannerMsg()
+        {
+            Text = StringResources.Strings.ConnectionRefused;
+            LinkText = StringResources.Strings.WrongUsernameOrPasswordForFtpServer;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using FtpTransferCore.StringResources;
+using AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages;
+
+namespace AlneVan.FileExplorerControl.BannerMessageControl.RemotePcBannerMessages
+{
+    public class WrongPasswordBannerMsg : FtpServerSettingsBannerMessage
+    {
+        public WrongPasswordBannerMsg()
+        {
+            // Formatting with "{0}" yields the string itself, except that a null resource becomes
+            // empty instead of null.
+            Text = string.Format("{0}", Strings.ConnectionRefused);
+            LinkText = Strings.WrongPasswordForRemotePc;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages;
+using AlneVan.StringResources;
+
+namespace ProxyCredentialBanners
+{
+    /// <summary>
+    /// Has the same ConnectionRefused headline as the FTP server credentials banner. Only LinkText
+    /// differs, naming the proxy server instead.
+    /// </summary>
+    internal class ProxyCredentialsBannerMsg : ProxyBannerMessage
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProxyCredentialsBannerMsg()
+        {
+            Text = Strings.ConnectionRefused;
+            LinkText = Strings.WrongUsernameOrPasswordForProxyServer;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Windows;
+using AlneVan;
+using AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages;
+using AlneVan.StringResources;
+using System.Runtime.CompilerServices;
+using System.Runtime;
+
+namespace ProxyTimeoutBanners
+{
+    internal class ProxyTimeoutBannerMsg : ProxyBannerMessage
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProxyTimeoutBannerMsg()
+        {
+            // Sets no LinkText, so both parts go into Text on two lines. The format puts spaces
+            // around the newline, so the second line starts with a space.
+            Text = string.Format("{0} {1} {2}", Strings.ConnectionTimeout, Environment.NewLine, Strings.ProxyServerDidNotRespond);
+        }
+    }
+}
