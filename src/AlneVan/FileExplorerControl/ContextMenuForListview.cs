@@ -233,7 +233,7 @@ namespace AlneVan.FileExplorerControl
          
             Image checkedImage = new Image()
             {
-                Source = new BitmapImage(new Uri(@"sharedWPFControls\TorviVik;component/Images/checked.gif")),
+                Source = new BitmapImage(new Uri("pack://application:,,,/AlneVan;component/Images/checked.gif")),
                 Stretch = System.Windows.Media.Stretch.None
             };
             itemToSet.Icon = checkedImage;
@@ -413,7 +413,7 @@ namespace AlneVan.FileExplorerControl
             // so one Image cannot be the icon of two menu items at once.
             Image checkedImage = new Image()
             {
-                Source = new BitmapImage(new Uri(@"sharedWPFControls\TorviVik;component/Images/checked.gif")),
+                Source = new BitmapImage(new Uri("pack://application:,,,/AlneVan;component/Images/checked.gif")),
                 Stretch = System.Windows.Media.Stretch.None
             };
             sortByItemToSet.Icon = checkedImage;
@@ -424,7 +424,7 @@ namespace AlneVan.FileExplorerControl
             {
                 Image checkedImageAscending = new Image()
                 {
-                    Source = new BitmapImage(new Uri(@"sharedWPFControls\TorviVik;component/Images/checked.gif")),
+                    Source = new BitmapImage(new Uri("pack://application:,,,/AlneVan;component/Images/checked.gif")),
                     Stretch = System.Windows.Media.Stretch.None
                 };
                 ascendingItem.Icon = checkedImageAscending;
@@ -434,7 +434,7 @@ namespace AlneVan.FileExplorerControl
             {
                 Image checkedImageDescending = new Image()
                 {
-                    Source = new BitmapImage(new Uri(@"sharedWPFControls\TorviVik;component/Images/checked.gif")),
+                    Source = new BitmapImage(new Uri("pack://application:,,,/AlneVan;component/Images/checked.gif")),
                     Stretch = System.Windows.Media.Stretch.None
                 };
                 descendingItem.Icon = checkedImageDescending;

@@ -14,6 +14,7 @@ using AlneVan.StringResources;
 using AlneVan.TransferQueueControl.ExtendedButtons;
 using FtpTransferCore;
 using FtpTransferCore.FileFolderConflictResolution;
+using FileConflictResolution = FtpTransferCore.FileFolderConflictResolution.FileConflictResolution;
 using FtpTransferCore.FtpComponentContract;
 using FtpTransferCore.TransferRequest;
 using FtpTransferCore.UiControls;
@@ -332,7 +333,7 @@ namespace AlneVan.TransferQueueControl
 
                     if (request.DestinationDirPath.StartsWith("/newcomm"))
                     {
-                        request.DestinationDirPath = "/org" + request.DestinationDirPath.Substring(3);
+                        request.DestinationDirPath = "/org" + request.DestinationDirPath.Substring(4);
                     }
 
                     SelectItem(request);
@@ -608,7 +609,7 @@ namespace AlneVan.TransferQueueControl
             ScrollSelectedItemsInAscendingOrder(selectedFirstIndex);
 
             if (Volatile.Read(ref TransferRequests).Count <= 0)
-                EnableChangeDriveRequested(null, EventArgs.Empty);
+                EnableChangeDriveRequested?.Invoke(null, EventArgs.Empty);
 
             TransferQueueLvw.TransferRequests = Volatile.Read(ref TransferRequests);
         }
@@ -641,7 +642,7 @@ namespace AlneVan.TransferQueueControl
         private void FoucseSelectedItem(object selectedItem)
         {
             var container = (ListViewItem)TransferQueueLvw.ItemContainerGenerator.ContainerFromItem(selectedItem);
-            container.Focus();
+            container?.Focus();
         }
 
         private IEnumerable<TransferRequestEx> GetSelectedRequests()
@@ -858,7 +859,7 @@ namespace AlneVan.TransferQueueControl
             FireTransferCompleted();
             ResetStateButtonsAfterTransferCompleted();
             if (Volatile.Read(ref TransferRequests).Count <= 0)
-                EnableChangeDriveRequested(null, EventArgs.Empty);
+                EnableChangeDriveRequested?.Invoke(null, EventArgs.Empty);
         }
 
         private void ResetStateButtonsAfterTransferCompleted()

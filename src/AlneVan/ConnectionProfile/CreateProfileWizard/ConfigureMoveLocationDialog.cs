@@ -216,6 +216,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             if (local == null)
             {
                 // Cannot check for valid Remote Pc path because it is not accessible in Wizard
+                TrimMoveLocation();
                 DialogResult = DialogResult.OK;
                 return;
             }

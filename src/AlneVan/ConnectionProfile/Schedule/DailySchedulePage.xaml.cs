@@ -5,6 +5,7 @@ using AlneVan.Resources;
 using AlneVan.StringResources;
 using DSUtilities.Controls.WPF;
 using Scheduler;
+using Trigger = Scheduler.Trigger;
 using TransferProfiles.Schedules;
 using TransferProfiles.TransferFilters;
 

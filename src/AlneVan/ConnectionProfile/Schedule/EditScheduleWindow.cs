@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 using TransferProfiles.Schedules;
 
 namespace AlneVan.ConnectionProfile.Schedule
@@ -5,6 +7,16 @@ namespace AlneVan.ConnectionProfile.Schedule
     public partial class EditScheduleWindow : AddScheduleWindow
     {
         private readonly string _oldScheduleName;
+
+        public EditScheduleWindow(ITransferSchedule schedule,
+                                  IEnumerable<ITransferSchedule> allSchedules,
+                                  bool isAnyActionToPerform,
+                                  bool isconnectionWithPc = false)
+            : base(schedule.Name, allSchedules, isAnyActionToPerform, isconnectionWithPc)
+        {
+            _oldScheduleName = schedule.Name;
+            SetValuesOnUi(schedule);
+        }
         
         protected override void ValidateScheduleName()
         {

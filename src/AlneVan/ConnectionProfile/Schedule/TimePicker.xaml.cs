@@ -65,8 +65,8 @@ namespace AlneVan.ConnectionProfile.Schedule
 
         private void SetValue(TimeSpan value)
         {
-            this.HoursTbx.Text = value.Hours.ToString("_00");
-            this.MinutesTbx.Text = value.Minutes.ToString("_00");
+            this.HoursTbx.Text = value.Hours.ToString("00");
+            this.MinutesTbx.Text = value.Minutes.ToString("00");
         }
 
         public TimePicker()
@@ -128,7 +128,7 @@ namespace AlneVan.ConnectionProfile.Schedule
         private void SetTextboxValue(int number)
         {
             // Writes to the active box, which matches the part the caller just computed.
-            this.ActiveTextbox.Text = number.ToString("_00");
+            this.ActiveTextbox.Text = number.ToString("00");
         }
 
         private void IncrementMinute()

@@ -1,11 +1,18 @@
 using System.Windows;
 using AlneVan.StringResources;
-using TransferProfilesLib;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 
 namespace AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages
 {
+    /// <summary>
+    /// An SFTP sign-in problem. The sign-in details are part of the FTP server settings, so the link
+    /// asks for that page.
+    /// </summary>
+    public class SftpAuthenticationBannerMessage : FtpServerSettingsBannerMessage
+    {
+    }
+
     /// <summary>
     /// Shown when SFTP sign-in fails over private key details. The headline is the shared
     /// ConnectionFailed text, and LinkText carries the specific cause.

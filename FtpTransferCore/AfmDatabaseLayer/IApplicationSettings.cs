@@ -1,0 +1,8 @@
+namespace AfmDatabaseLayer
+{
+    public interface IApplicationSettings
+    {
+        bool ShowPassword { get; set; }
+        GeneralConnectionSettings GeneralConnectionSettings { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace AfmDatabaseLayer
+{
+    public enum NumberOfTransferChannels
+    {
+        One
+    }
+}

@@ -1,0 +1,12 @@
+namespace FtpTransferCore.ClientSettings
+{
+    /// <summary>
+    /// A phone, reached through the FTP server its app runs.
+    /// </summary>
+    public class MobileClientSettings : IFtpClientSettings
+    {
+        public string CurrentWorkingDirectory { get; set; }
+        public string ClientName { get; set; }
+        public FtpConnectionSettings FtpConnectionSettings { get; set; } = new MobileConnectionSettings();
+    }
+}

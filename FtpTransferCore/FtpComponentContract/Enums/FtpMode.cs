@@ -1,0 +1,8 @@
+namespace FtpTransferCore.FtpComponentContract.Enums
+{
+    public enum FtpMode
+    {
+        Passive,
+        Active
+    }
+}

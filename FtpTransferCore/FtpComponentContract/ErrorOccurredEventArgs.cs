@@ -1,0 +1,14 @@
+using System;
+
+namespace FtpTransferCore.FtpComponentContract
+{
+    public class ErrorOccurredEventArgs : EventArgs
+    {
+        public ErrorOccurredEventArgs(Exception error)
+        {
+            Error = error;
+        }
+
+        public Exception Error { get; }
+    }
+}

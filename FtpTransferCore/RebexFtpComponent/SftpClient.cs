@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using FtpTransferCore;
+using FtpTransferCore.ClientSettings;
+using FtpTransferCore.FtpComponentContract.Enums;
+using SshClient = Renci.SshNet.SftpClient;
+
+namespace RebexFtpComponent
+{
+    /// <summary>
+    /// SFTP over SSH.NET, with password login.
+    /// </summary>
+    public class SftpClient : IFtpClient
+    {
+        private readonly IFtpConnectionSettings _settings;
+        private readonly SshClient _client;
+
+        public SftpClient(IFtpConnectionSettings settings)
+        {
+            _settings = settings;
+            _client = new SshClient(settings.Host, settings.Port, settings.UserName, settings.Password);
+        }
+
+        /// <summary>
+        /// SFTP has no active or passive mode.
+        /// </summary>
+        public void SetFtpMode(FtpMode mode)
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool IsToUsePassiveMode()
+        {
+            return _settings.IsPassiveMode;
+        }
+
+        public void Connect()
+        {
+            _client.Connect();
+        }
+
+        public IList<string> GetSubFolders(string path)
+        {
+            return _client.ListDirectory(path).Where(f => f.IsDirectory && f.Name != "." && f.Name != "..").Select(f => f.FullName).ToList();
+        }
+
+        public void Upload(string localPath, string remotePath)
+        {
+            CreateRemoteFolder(remotePath.Substring(0, remotePath.LastIndexOf('/') + 1));
+            using (FileStream stream = File.OpenRead(localPath))
+            {
+                _client.UploadFile(stream, remotePath, true);
+            }
+        }
+
+        private void CreateRemoteFolder(string path)
+        {
+            string folder = string.Empty;
+            foreach (string name in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                folder += "/" + name;
+                if (!_client.Exists(folder))
+                {
+                    _client.CreateDirectory(folder);
+                }
+            }
+        }
+
+        public void Download(string remotePath, string localPath)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(localPath)));
+            using (FileStream stream = File.Create(localPath))
+            {
+                _client.DownloadFile(remotePath, stream);
+            }
+        }
+
+        public bool Exists(string remotePath)
+        {
+            return _client.Exists(remotePath);
+        }
+
+        public void Dispose()
+        {
+            _client.Dispose();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Scheduler
+{
+    public class Daily : Trigger
+    {
+        public short RecurEveryNDays { get; set; }
+    }
+}

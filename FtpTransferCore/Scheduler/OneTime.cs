@@ -1,0 +1,6 @@
+namespace Scheduler
+{
+    public class OneTime : Trigger
+    {
+    }
+}

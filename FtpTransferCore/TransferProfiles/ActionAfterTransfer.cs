@@ -1,0 +1,9 @@
+namespace TransferProfiles
+{
+    public enum ActionAfterTransfer
+    {
+        NoAction,
+        Delete,
+        Move
+    }
+}

@@ -1,0 +1,7 @@
+namespace TransferProfiles.DeleteOptions
+{
+    public class DeleteOptionSettings : IDeleteOptionSettings
+    {
+        public bool IsToDeleteEmptyFolders { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TransferProfiles.DeleteOptions
+{
+    public interface IDeleteOptionSettings
+    {
+        bool IsToDeleteEmptyFolders { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TransferProfiles
+{
+    public interface IAutomatedTransferProfile : ITransferProfile
+    {
+    }
+}

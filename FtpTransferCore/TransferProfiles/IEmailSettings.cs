@@ -1,0 +1,8 @@
+namespace TransferProfiles
+{
+    public interface IEmailSettings
+    {
+        string From { get; set; }
+        string To { get; set; }
+    }
+}

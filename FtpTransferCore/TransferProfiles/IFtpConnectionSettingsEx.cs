@@ -1,0 +1,9 @@
+using FtpTransferCore.ClientSettings;
+
+namespace TransferProfiles
+{
+    public interface IFtpConnectionSettingsEx
+    {
+        FtpConnectionSettings FtpConnectionSettings { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TransferProfiles
+{
+    public interface ILocalSettings
+    {
+        string ReportFolderPath { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TransferProfiles
+{
+    public class LocalSettings : ILocalSettings
+    {
+        public string ReportFolderPath { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace TransferProfiles.RenameFile
+{
+    public interface IRenameFileSettings
+    {
+        /// <summary>Which files are renamed.</summary>
+        string FileNamePattern { get; set; }
+
+        /// <summary>The name they get.</summary>
+        string NewName { get; set; }
+    }
+}

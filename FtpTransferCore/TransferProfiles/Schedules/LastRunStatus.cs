@@ -1,0 +1,7 @@
+namespace TransferProfiles.Schedules
+{
+    public enum LastRunStatus
+    {
+        CalledOffManually
+    }
+}

@@ -1,0 +1,11 @@
+namespace TransferProfiles.Schedules
+{
+    public enum ScheduleType
+    {
+        Onetime,
+        Daily,
+        Hourly,
+        Minutes,
+        Weekly
+    }
+}

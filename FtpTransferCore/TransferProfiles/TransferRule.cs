@@ -1,0 +1,11 @@
+namespace TransferProfiles
+{
+    public enum TransferRule
+    {
+        None,
+        LeftToRight,
+        RightToLeft,
+        Bidirectional,
+        Synchronize
+    }
+}

@@ -1,0 +1,8 @@
+namespace FtpTransferCore.TransferRequest
+{
+    public enum TransferItemType
+    {
+        File,
+        Folder
+    }
+}

@@ -1,0 +1,11 @@
+namespace FtpTransferCore.TransferRequest
+{
+    public enum TransferRequestState
+    {
+        Waiting,
+        Running,
+        Stopped,
+        Completed,
+        RemovedCompleted
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace FtpTransferCore.UiControls
+{
+    /// <summary>
+    /// Asks the application to open its proxy settings.
+    /// </summary>
+    public class ShowProxySettingsDialogRequestedEventArgs : EventArgs
+    {
+    }
+}

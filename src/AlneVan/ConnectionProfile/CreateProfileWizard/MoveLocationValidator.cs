@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using AlneVan.StringResources;
+
+namespace AlneVan.ConnectionProfile.CreateProfileWizard
+{
+    /// <summary>
+    /// Checks a local move folder. A relative folder is taken from the side's working folder.
+    /// </summary>
+    public class MoveLocationValidator
+    {
+        public string MoveLocationAbsolutePath { get; private set; }
+
+        public string ErrorMsg { get; private set; }
+
+        public bool IsValidMoveLocation(string startPath, string moveLocation)
+        {
+            try
+            {
+                string path = Path.GetFullPath(Path.Combine(startPath, moveLocation));
+                if (Directory.Exists(path))
+                {
+                    MoveLocationAbsolutePath = path;
+                    return true;
+                }
+            }
+            catch (Exception ex) when (ex is ArgumentException || ex is NotSupportedException || ex is IOException)
+            {
+                // A path that cannot be formed is reported like a missing folder.
+            }
+            ErrorMsg = Strings.MoveFolderNotFound;
+            return false;
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Controls;
+
+using Scheduler;
+
+namespace AlneVan.ConnectionProfile.Schedule
+{
+    /// <summary>
+    /// One check box per weekday, Sunday first. SelectedDays holds the checked days as flags.
+    /// </summary>
+    public class WeekDayCheckList : UserControl
+    {
+        // Indexed by DayOfWeek, as are the culture's day names.
+        private static readonly Weekdays[] Days =
+        {
+            Weekdays.Sunday, Weekdays.Monday, Weekdays.Tuesday, Weekdays.Wednesday,
+            Weekdays.Thursday, Weekdays.Friday, Weekdays.Saturday
+        };
+
+        private readonly CheckBox[] _checkBoxes = new CheckBox[Days.Length];
+
+        public event EventHandler WeekdaySelectionChanged;
+
+        public WeekDayCheckList()
+        {
+            var panel = new StackPanel { Orientation = Orientation.Horizontal };
+            for (var i = 0; i < Days.Length; i++)
+            {
+                _checkBoxes[i] = new CheckBox
+                {
+                    Content = CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedDayNames[i],
+                    Margin = new Thickness(0, 0, 8, 0)
+                };
+                _checkBoxes[i].Click += (sender, e) => WeekdaySelectionChanged?.Invoke(this, EventArgs.Empty);
+                panel.Children.Add(_checkBoxes[i]);
+            }
+
+            Content = panel;
+        }
+
+        public Weekdays SelectedDays
+        {
+            get
+            {
+                Weekdays days = 0;
+                for (var i = 0; i < Days.Length; i++)
+                {
+                    if (_checkBoxes[i].IsChecked == true)
+                    {
+                        days |= Days[i];
+                    }
+                }
+
+                return days;
+            }
+
+            set
+            {
+                for (var i = 0; i < Days.Length; i++)
+                {
+                    _checkBoxes[i].IsChecked = value.HasFlag(Days[i]);
+                }
+            }
+        }
+    }
+}

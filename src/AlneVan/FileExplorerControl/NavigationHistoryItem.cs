@@ -1,0 +1,20 @@
+namespace AlneVan.FileExplorerControl
+{
+    /// <summary>
+    /// A visited folder in the toolbar's history menu, which shows it by its path.
+    /// </summary>
+    public class NavigationHistoryItem
+    {
+        public NavigationHistoryItem(string path)
+        {
+            Path = path;
+        }
+
+        public string Path { get; }
+
+        public override string ToString()
+        {
+            return Path;
+        }
+    }
+}

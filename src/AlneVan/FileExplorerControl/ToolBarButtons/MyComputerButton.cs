@@ -1,0 +1,9 @@
+using System.Windows.Controls;
+
+public class MyComputerButton : Button
+{
+    public MyComputerButton()
+    {
+        Content = "\u2302";
+    }
+}

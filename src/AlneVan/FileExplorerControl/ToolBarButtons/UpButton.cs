@@ -1,0 +1,9 @@
+using System.Windows.Controls;
+
+public class UpButton : Button
+{
+    public UpButton()
+    {
+        Content = "\u2191";
+    }
+}

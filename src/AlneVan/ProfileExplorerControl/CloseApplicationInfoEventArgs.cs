@@ -1,0 +1,8 @@
+using System;
+
+namespace AlneVan.ProfileExplorerControl
+{
+    public class CloseApplicationInfoEventArgs : EventArgs
+    {
+    }
+}

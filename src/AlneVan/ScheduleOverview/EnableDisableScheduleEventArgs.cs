@@ -1,0 +1,21 @@
+using System;
+using TransferProfiles.Schedules;
+
+namespace AlneVan.ScheduleOverview
+{
+    /// <summary>
+    /// Tells the host to enable or disable the task of a schedule.
+    /// </summary>
+    public class EnableDisableScheduleEventArgs : EventArgs
+    {
+        public EnableDisableScheduleEventArgs(ITransferSchedule schedule, bool isToEnable)
+        {
+            Schedule = schedule;
+            IsToEnable = isToEnable;
+        }
+
+        public ITransferSchedule Schedule { get; }
+
+        public bool IsToEnable { get; }
+    }
+}

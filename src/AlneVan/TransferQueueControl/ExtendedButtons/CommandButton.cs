@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace AlneVan.TransferQueueControl.ExtendedButtons
+{
+    public class CommandButton : Button
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace AlneVan.TransferQueueControl
+{
+    public enum TransferQueueStatus
+    {
+        Stopped = 0,
+        Transferring
+    }
+}

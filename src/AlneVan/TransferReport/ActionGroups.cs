@@ -1,0 +1,11 @@
+namespace AlneVan.TransferReport
+{
+    public enum ActionGroups
+    {
+        Transfer,
+        Conflict,
+        DeleteOrMove,
+        Failed,
+        Rename
+    }
+}

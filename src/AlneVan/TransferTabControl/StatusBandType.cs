@@ -1,0 +1,12 @@
+namespace AlneVan.TransferTabControl
+{
+    public enum StatusBandType
+    {
+        None,
+        Transferring,
+        Connected,
+        Refused,
+        Failed,
+        Connecting
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the maker's tool tip placement of PathTextBox.
+namespace DSUtilities.Controls
+{
+    public enum ToolTipPosition
+    {
+        Rightward
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's wizard page interface.
+namespace DSUtilities.Templates.Wizard
+{
+    public interface IPage
+    {
+    }
+}

@@ -1,0 +1,32 @@
+using ActionHeaders;
+using AlneVan.TransferReport;
+using Xunit;
+
+public class ActionGroupTests
+{
+    [Theory]
+    [InlineData(ActionGroups.Transfer, "Transfer actions")]
+    [InlineData(ActionGroups.Conflict, "Conflict actions")]
+    [InlineData(ActionGroups.DeleteOrMove, "Delete and move actions")]
+    [InlineData(ActionGroups.Failed, "Failed actions")]
+    [InlineData(ActionGroups.Rename, "Rename actions")]
+    public void ConverterGivesLabelAndUnderscoredId(ActionGroups group, string label)
+    {
+        var converter = new ActionGroupConverter(group);
+        Assert.Equal(label, converter.ToString());
+        Assert.Equal(label.Replace(' ', '_'), converter.ToHtmlId());
+    }
+
+    [Theory]
+    [InlineData(ActionGroups.Transfer, true, "Transfer actions")]
+    [InlineData(ActionGroups.Conflict, false, "Conflict actions")]
+    [InlineData(ActionGroups.DeleteOrMove, true, "Delete and move actions")]
+    [InlineData(ActionGroups.Failed, true, "Failed actions")]
+    [InlineData(ActionGroups.Rename, true, "Rename actions")]
+    public void HeaderRendersAnchorToHelpPage(ActionGroups group, bool useTitle, string label)
+    {
+        var id = label.Replace(' ', '_');
+        var target = useTitle ? "" : "target='_blank' ";
+        Assert.Equal($"<a name='{id}'></a><a {target}style='text-decoration:none;' href=\"/help-action-summary-detail.html?action={id}&subaction={label}\">", new ActionGroupHeader(group, useTitle).Render());
+    }
+}
