@@ -71,6 +71,8 @@ namespace Example
             Console.WriteLine("Rename after transfer: " + rules.IsToRenameFileAfterTransfer);
             Console.WriteLine("File conflict resolution: " + data.FileConflictResolution);
             Console.WriteLine("Transfer report: " + data.IsToSaveTransferReport);
+            var report = data.TransferReportSettings;
+            Console.WriteLine("Report on PC, FTP server, e-mail: " + report.IsToSaveReportOnPcLocaton + ", " + report.IsToUploadReportOnFtpServer + ", " + report.IsToSendReportAsEmail + " (" + report.FtpConnectionSettingsEx.FtpConnectionSettings.Host + ", " + report.EmailSettings.From + ")");
             Console.WriteLine("Schedules: " + data.Schedules.Count);
             Console.WriteLine("Filters: " + (data.FilterCollection.IncludePatterns.Count + data.FilterCollection.ExcludePatterns.Count));
             Console.WriteLine("Actions: " + data.ActionsToPerform.Count);
