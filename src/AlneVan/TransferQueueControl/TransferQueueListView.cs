@@ -11,6 +11,7 @@ namespace AlneVan.TransferQueueControl
         public TransferQueueListView()
         {
             DisplayMemberPath = "SourceItemName";
+            SelectionMode = SelectionMode.Extended;
         }
 
         public ObservableCollection<TransferRequestEx> TransferRequests
@@ -18,9 +19,25 @@ namespace AlneVan.TransferQueueControl
             set { ItemsSource = value; }
         }
 
+        private bool _isMultipleSelectionEnabled = true;
+
+        /// <summary>
+        /// While false, only the item picked last stays selected. The selection mode stays Extended,
+        /// because the queue changes SelectedItems itself, which WPF refuses in Single mode.
+        /// </summary>
         public bool IsMultipleSelectionEnabled
         {
-            set { SelectionMode = value ? SelectionMode.Extended : SelectionMode.Single; }
+            set { _isMultipleSelectionEnabled = value; }
+        }
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            if (!_isMultipleSelectionEnabled && SelectedItems.Count > 1 && e.AddedItems.Count > 0)
+            {
+                SelectedItem = e.AddedItems[e.AddedItems.Count - 1];
+                return;
+            }
+            base.OnSelectionChanged(e);
         }
 
         /// <summary>
