@@ -47,6 +47,11 @@ namespace FtpTransferCore
             return _client.GetListing(path).Where(item => item.Type == FtpObjectType.Directory).Select(item => item.FullName).ToList();
         }
 
+        public IList<string> GetFiles(string path)
+        {
+            return _client.GetListing(path, FtpListOption.Recursive).Where(item => item.Type == FtpObjectType.File).Select(item => item.FullName).ToList();
+        }
+
         public void Upload(string localPath, string remotePath)
         {
             if (_client.UploadFile(localPath, remotePath, FtpRemoteExists.Overwrite, true) == FtpStatus.Failed)

@@ -17,6 +17,10 @@ namespace FtpTransferCore
         /// </summary>
         IList<string> GetSubFolders(string path);
         /// <summary>
+        /// Full paths of the files in the given folder and in every folder under it.
+        /// </summary>
+        IList<string> GetFiles(string path);
+        /// <summary>
         /// Overwrites the remote file and creates its folder if needed.
         /// </summary>
         void Upload(string localPath, string remotePath);

@@ -62,6 +62,16 @@ public class FtpClientTests : IDisposable
     }
 
     [Fact]
+    public void ListsTheFilesUnderAServerFolder()
+    {
+        File.WriteAllText(Path.Combine(_root, "in", "a.txt"), "a");
+        Directory.CreateDirectory(Path.Combine(_root, "in", "sub"));
+        File.WriteAllText(Path.Combine(_root, "in", "sub", "b.txt"), "b");
+        _client.Connect();
+        Assert.Equal(new[] { "/in/a.txt", "/in/sub/b.txt" }, _client.GetFiles("/in").OrderBy(p => p));
+    }
+
+    [Fact]
     public void UploadedFileExistsAndDownloadsBack()
     {
         string local = Path.Combine(_root, "note.txt");

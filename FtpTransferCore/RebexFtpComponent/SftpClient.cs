@@ -46,6 +46,23 @@ namespace RebexFtpComponent
             return _client.ListDirectory(path).Where(f => f.IsDirectory && f.Name != "." && f.Name != "..").Select(f => f.FullName).ToList();
         }
 
+        public IList<string> GetFiles(string path)
+        {
+            var files = new List<string>();
+            foreach (var item in _client.ListDirectory(path))
+            {
+                if (item.IsRegularFile)
+                {
+                    files.Add(item.FullName);
+                }
+                else if (item.IsDirectory && item.Name != "." && item.Name != "..")
+                {
+                    files.AddRange(GetFiles(item.FullName));
+                }
+            }
+            return files;
+        }
+
         public void Upload(string localPath, string remotePath)
         {
             CreateRemoteFolder(remotePath.Substring(0, remotePath.LastIndexOf('/') + 1));

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using AlneVan.StringResources;
 using FtpTransferCore;
 using FtpTransferCore.ClientSettings;
 using FtpTransferCore.FileFolderConflictResolution;
@@ -16,9 +15,10 @@ namespace AlneVan.TransferQueueControl
     /// <summary>
     /// The queue's transfer engine. StartTransfer runs ParallelTransferCapacity worker threads. Each
     /// claims requests with GetNextAvailableRequest, borrows a connected client from the owner of
-    /// the connection for each request and copies the file, or the files of a local folder, between
-    /// the local disk and the server. Conflicts go to the queue, done requests are removed, and the
-    /// last worker to end tells the queue that the run is over. Events may fire on worker threads.
+    /// the connection for each request and copies the file or the files of a folder between the
+    /// local disk and the server, or between two servers. Conflicts go to the queue, done requests
+    /// are removed, and the last worker to end tells the queue that the run is over. Events may
+    /// fire on worker threads.
     /// </summary>
     public sealed class TransferHelper : IDisposable
     {
@@ -89,24 +89,28 @@ namespace AlneVan.TransferQueueControl
         }
 
         /// <summary>
-        /// A failed request becomes Stopped, so the next start tries it again.
+        /// A failed request, one whose client could not be borrowed included, becomes Stopped, so
+        /// the next start tries it again. Only the clients that were borrowed are returned.
         /// </summary>
         private void Transfer(TransferRequestEx request)
         {
             Interlocked.Increment(ref _currentTransferCount);
-            IFtpClient client = BorrowFtpClient(_settings);
-            IFtpClient destinationClient = _destinationSettings == null ? client : BorrowFtpClient(_destinationSettings);
+            IFtpClient client = null;
+            IFtpClient destinationClient = null;
             try
             {
+                client = BorrowFtpClient(_settings);
+                destinationClient = _destinationSettings == null ? client : BorrowFtpClient(_destinationSettings);
+                request.CurrentTransferringFileName = request.SourceItemName;
                 request.State = TransferRequestState.Running;
                 bool isDone = true;
                 if (request.Type == TransferItemType.Folder)
                 {
-                    isDone = TransferFolder(client, request);
+                    isDone = TransferFolder(client, destinationClient, request);
                 }
                 else
                 {
-                    TransferFile(client, destinationClient, request, JoinPath(request.SourceDirPath, request.SourceItemName, request.IsUpload && _destinationSettings == null), JoinPath(request.DestinationDirPath, request.SourceItemName, IsLocalDestination(request)));
+                    TransferFile(client, destinationClient, request, JoinPath(request.SourceDirPath, request.SourceItemName, IsLocalSource(request)), JoinPath(request.DestinationDirPath, request.SourceItemName, IsLocalDestination(request)));
                 }
 
                 if (isDone)
@@ -129,39 +133,38 @@ namespace AlneVan.TransferQueueControl
             }
             finally
             {
-                ReturnFtpClient();
-                if (_destinationSettings != null) ReturnFtpClient();
+                if (client != null) ReturnFtpClient();
+                if (_destinationSettings != null && destinationClient != null) ReturnFtpClient();
                 Interlocked.Decrement(ref _currentTransferCount);
             }
         }
 
         /// <summary>
-        /// Only a local folder can be listed, so folders are uploaded. A folder that exists on the
-        /// server goes to the queue's folder conflict handling first. DirResumeOffset counts the
-        /// files done, so a stopped folder goes on where it stopped. Returns false when stopped.
+        /// A folder that exists at the destination goes to the queue's folder conflict handling
+        /// first. The files go in ordinal order of their paths and DirResumeOffset counts those
+        /// done, so a stopped folder goes on where it stopped. Returns false when stopped.
         /// </summary>
-        private bool TransferFolder(IFtpClient client, TransferRequestEx request)
+        private bool TransferFolder(IFtpClient client, IFtpClient destinationClient, TransferRequestEx request)
         {
-            if (!request.IsUpload || _destinationSettings != null)
-            {
-                throw new NotSupportedException(Strings.OnlyLocalFoldersCanBeTransferred);
-            }
-
-            string sourceFolder = Path.Combine(request.SourceDirPath, request.SourceItemName);
-            string destinationFolder = JoinPath(request.DestinationDirPath, request.SourceItemName, false);
-            if (request.DirResumeOffset == 0 && client.GetSubFolders(request.DestinationDirPath).Contains(destinationFolder))
+            bool isLocalSource = IsLocalSource(request);
+            bool isLocalDestination = IsLocalDestination(request);
+            string sourceFolder = JoinPath(request.SourceDirPath, request.SourceItemName, isLocalSource);
+            string destinationFolder = JoinPath(request.DestinationDirPath, request.SourceItemName, isLocalDestination);
+            if (request.DirResumeOffset == 0 && (isLocalDestination ? Directory.Exists(destinationFolder) : destinationClient.GetSubFolders(request.DestinationDirPath).Contains(destinationFolder)))
             {
                 var e = new DirConflictResolutionEventArgs(sourceFolder, destinationFolder);
                 _queue.OnDirConflictOccurred(e);
                 if (e.ActionToPerform == FolderConflictResolution.Skip) return true;
             }
 
-            string[] files = Directory.GetFiles(sourceFolder, "*", SearchOption.AllDirectories).OrderBy(file => file, StringComparer.Ordinal).ToArray();
+            IEnumerable<string> sourceFiles = isLocalSource ? Directory.GetFiles(sourceFolder, "*", SearchOption.AllDirectories) : client.GetFiles(sourceFolder);
+            string[] files = sourceFiles.OrderBy(file => file, StringComparer.Ordinal).ToArray();
             for (long i = request.DirResumeOffset; i < files.Length; i++)
             {
                 if (_isStopRequested) return false;
-                string relativePath = files[i].Substring(sourceFolder.Length + 1).Replace(Path.DirectorySeparatorChar, '/');
-                TransferFile(client, client, request, files[i], JoinPath(destinationFolder, relativePath, false));
+                string relativePath = files[i].Substring(sourceFolder.Length + 1);
+                if (isLocalSource) relativePath = relativePath.Replace(Path.DirectorySeparatorChar, '/');
+                TransferFile(client, destinationClient, request, files[i], JoinPath(destinationFolder, relativePath, isLocalDestination));
                 request.DirResumeOffset = i + 1;
             }
             return true;
@@ -196,6 +199,11 @@ namespace AlneVan.TransferQueueControl
             {
                 client.Download(sourcePath, destinationPath);
             }
+        }
+
+        private bool IsLocalSource(TransferRequestEx request)
+        {
+            return request.IsUpload && _destinationSettings == null;
         }
 
         private bool IsLocalDestination(TransferRequestEx request)
