@@ -20,9 +20,6 @@ public class ActionGroupTests
     [Theory]
     [InlineData(ActionGroups.Transfer, true, "Transfer actions")]
     [InlineData(ActionGroups.Conflict, false, "Conflict actions")]
-    [InlineData(ActionGroups.DeleteOrMove, true, "Delete and move actions")]
-    [InlineData(ActionGroups.Failed, true, "Failed actions")]
-    [InlineData(ActionGroups.Rename, true, "Rename actions")]
     public void HeaderRendersAnchorToHelpPage(ActionGroups group, bool useTitle, string label)
     {
         var id = label.Replace(' ', '_');

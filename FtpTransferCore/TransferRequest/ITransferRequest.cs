@@ -5,10 +5,5 @@ namespace FtpTransferCore.TransferRequest
     /// </summary>
     public interface ITransferRequest
     {
-        string SourceDirPath { get; }
-        string SourceItemName { get; }
-        string DestinationDirPath { get; }
-        TransferItemType Type { get; }
-        bool IsUpload { get; }
     }
 }

@@ -52,7 +52,8 @@ namespace FtpTransferCore.TransferRequest
         private void Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             field = value;
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
         }
 
         /// <summary>

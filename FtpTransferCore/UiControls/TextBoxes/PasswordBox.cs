@@ -73,7 +73,8 @@ namespace FtpTransferCore.UiControls.TextBoxes
         {
             if (isShownBox)
             {
-                TextChanged?.Invoke(this, EventArgs.Empty);
+                EventHandler handler = TextChanged;
+                if (handler != null) handler(this, EventArgs.Empty);
             }
         }
     }

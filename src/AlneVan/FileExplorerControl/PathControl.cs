@@ -37,12 +37,20 @@ namespace AlneVan.FileExplorerControl
         }
 
         /// <summary>
-        /// Puts the path at the top of the recent paths, once.
+        /// Puts the path at the top of the recent paths, once. A listed path is moved, not removed:
+        /// removing the selected item would clear the editable box's text.
         /// </summary>
         public void AddToRecentPaths(string path)
         {
-            _recentPaths.Remove(path);
-            _recentPaths.Insert(0, path);
+            int index = _recentPaths.IndexOf(path);
+            if (index < 0)
+            {
+                _recentPaths.Insert(0, path);
+            }
+            else
+            {
+                _recentPaths.Move(index, 0);
+            }
         }
 
         private void PathBox_KeyDown(object sender, KeyEventArgs e)

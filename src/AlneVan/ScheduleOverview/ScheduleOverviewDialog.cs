@@ -90,7 +90,8 @@ namespace AlneVan.ScheduleOverview
 
         private void ScheduleWindow_DeleteActionsToPerformRequested(object sender, DeleteActionsToPerformEventArgs e)
         {
-            DeleteActionsToPerformRequested?.Invoke(this, e);
+            EventHandler<DeleteActionsToPerformEventArgs> handler = DeleteActionsToPerformRequested;
+            if (handler != null) handler(this, e);
             // The answer holds whether any actions remain, for the schedule windows opened later.
             _isAnyActionToPerform = e.IsAnyActionsToPerform;
         }
@@ -104,7 +105,8 @@ namespace AlneVan.ScheduleOverview
             }
             _schedules.Remove(schedule);
             _schedulesListBox.Items.Refresh();
-            DeleteScheduleRequested?.Invoke(this, new DeleteScheduleEventArgs(schedule));
+            EventHandler<DeleteScheduleEventArgs> handler = DeleteScheduleRequested;
+            if (handler != null) handler(this, new DeleteScheduleEventArgs(schedule));
         }
 
         private void EnableSelectedSchedule(bool isToEnable)
@@ -112,7 +114,8 @@ namespace AlneVan.ScheduleOverview
             ITransferSchedule schedule = SelectedSchedule;
             if (schedule != null)
             {
-                EnableDisableScheduleRequested?.Invoke(this, new EnableDisableScheduleEventArgs(schedule, isToEnable));
+                EventHandler<EnableDisableScheduleEventArgs> handler = EnableDisableScheduleRequested;
+                if (handler != null) handler(this, new EnableDisableScheduleEventArgs(schedule, isToEnable));
             }
         }
     }

@@ -609,7 +609,10 @@ namespace AlneVan.TransferQueueControl
             ScrollSelectedItemsInAscendingOrder(selectedFirstIndex);
 
             if (Volatile.Read(ref TransferRequests).Count <= 0)
-                EnableChangeDriveRequested?.Invoke(null, EventArgs.Empty);
+            {
+                EventHandler handler = EnableChangeDriveRequested;
+                if (handler != null) handler(null, EventArgs.Empty);
+            }
 
             TransferQueueLvw.TransferRequests = Volatile.Read(ref TransferRequests);
         }
@@ -642,7 +645,8 @@ namespace AlneVan.TransferQueueControl
         private void FoucseSelectedItem(object selectedItem)
         {
             var container = (ListViewItem)TransferQueueLvw.ItemContainerGenerator.ContainerFromItem(selectedItem);
-            container?.Focus();
+            if (container != null)
+                container.Focus();
         }
 
         private IEnumerable<TransferRequestEx> GetSelectedRequests()
@@ -859,7 +863,10 @@ namespace AlneVan.TransferQueueControl
             FireTransferCompleted();
             ResetStateButtonsAfterTransferCompleted();
             if (Volatile.Read(ref TransferRequests).Count <= 0)
-                EnableChangeDriveRequested?.Invoke(null, EventArgs.Empty);
+            {
+                EventHandler handler = EnableChangeDriveRequested;
+                if (handler != null) handler(null, EventArgs.Empty);
+            }
         }
 
         private void ResetStateButtonsAfterTransferCompleted()

@@ -14,7 +14,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
     {
         /// <summary>
         /// These hold the destination settings. The constructor replaces them with the profile's
-        /// own objects where it has them, and the configure dialogs replace them on OK.
+        /// own objects, and the configure dialogs replace them on OK.
         /// </summary>
         private ILocalSettings localSettings;
         private IFtpConnectionSettingsEx ftpConnectionSettingsEx;
@@ -109,9 +109,9 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             // The settings objects are assigned before the upload and email boxes are checked
             // below. Checking those boxes runs their handlers, which read these objects to decide
             // whether to prompt.
-            localSettings = newReportSettings.LocalSettings ?? localSettings;
-            ftpConnectionSettingsEx = newReportSettings.FtpConnectionSettingsEx ?? ftpConnectionSettingsEx;
-            emailSettings = newReportSettings.EmailSettings ?? emailSettings;
+            localSettings = newReportSettings.LocalSettings;
+            ftpConnectionSettingsEx = newReportSettings.FtpConnectionSettingsEx;
+            emailSettings = newReportSettings.EmailSettings;
 
             // If the loaded profile has upload on but an empty FTP Host, the FTP dialog opens
             // while the form is still being constructed. Cancelling it unchecks the box again.
@@ -241,7 +241,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
         private bool IsValidFtpSettingsExitsts()
         {
             // FTP counts as configured when Host is non-empty. No other field is checked.
-            return !string.IsNullOrEmpty(ftpConnectionSettingsEx.FtpConnectionSettings?.Host);
+            return !string.IsNullOrEmpty(ftpConnectionSettingsEx.FtpConnectionSettings.Host);
         }
 
         /// <summary>

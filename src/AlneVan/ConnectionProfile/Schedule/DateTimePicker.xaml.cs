@@ -45,7 +45,8 @@ namespace AlneVan.ConnectionProfile.Schedule
 
         private void OnValueChanged()
         {
-            ValueChanged?.Invoke(this, EventArgs.Empty);
+            EventHandler handler = ValueChanged;
+            if (handler != null) handler(this, EventArgs.Empty);
         }
     }
 }

@@ -15,7 +15,13 @@ namespace AlneVan.ConnectionProfile.Schedule
         public ExpireDateTime()
         {
             Content = _picker;
-            _picker.ValueChanged += (sender, e) => ValueChanged?.Invoke(this, e);
+            _picker.ValueChanged += Picker_ValueChanged;
+        }
+
+        private void Picker_ValueChanged(object sender, EventArgs e)
+        {
+            EventHandler handler = ValueChanged;
+            if (handler != null) handler(this, e);
         }
 
         public DateTime Value

@@ -7,11 +7,14 @@ namespace AlneVan.ConnectionProfile.Schedule
     /// <summary>
     /// A whole number with up and down buttons. A step may go one past Minimum or Maximum: it
     /// raises ValueChanged so the page can switch the unit, and if the value is still out of
-    /// range afterwards it is brought back to the bound.
+    /// range afterwards it is brought back to the bound. Moving a bound past Value brings Value
+    /// to that bound.
     /// </summary>
     public partial class NumericUpDown
     {
         private int _value;
+        private int _minimum = 1;
+        private int _maximum = 100;
 
         public event EventHandler ValueChanged;
 
@@ -21,9 +24,25 @@ namespace AlneVan.ConnectionProfile.Schedule
             Value = 1;
         }
 
-        public int Minimum { get; set; } = 1;
+        public int Minimum
+        {
+            get { return _minimum; }
+            set
+            {
+                _minimum = value;
+                Value = Math.Max(value, Value);
+            }
+        }
 
-        public int Maximum { get; set; } = 100;
+        public int Maximum
+        {
+            get { return _maximum; }
+            set
+            {
+                _maximum = value;
+                Value = Math.Min(value, Value);
+            }
+        }
 
         public int Value
         {
@@ -37,7 +56,8 @@ namespace AlneVan.ConnectionProfile.Schedule
 
                 _value = value;
                 ValueTbx.Text = value.ToString();
-                ValueChanged?.Invoke(this, EventArgs.Empty);
+                EventHandler handler = ValueChanged;
+                if (handler != null) handler(this, EventArgs.Empty);
             }
         }
 

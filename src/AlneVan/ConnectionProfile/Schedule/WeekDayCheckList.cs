@@ -33,11 +33,17 @@ namespace AlneVan.ConnectionProfile.Schedule
                     Content = CultureInfo.CurrentCulture.DateTimeFormat.AbbreviatedDayNames[i],
                     Margin = new Thickness(0, 0, 8, 0)
                 };
-                _checkBoxes[i].Click += (sender, e) => WeekdaySelectionChanged?.Invoke(this, EventArgs.Empty);
+                _checkBoxes[i].Click += CheckBox_Click;
                 panel.Children.Add(_checkBoxes[i]);
             }
 
             Content = panel;
+        }
+
+        private void CheckBox_Click(object sender, RoutedEventArgs e)
+        {
+            EventHandler handler = WeekdaySelectionChanged;
+            if (handler != null) handler(this, EventArgs.Empty);
         }
 
         public Weekdays SelectedDays
