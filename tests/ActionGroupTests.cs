@@ -24,6 +24,6 @@ public class ActionGroupTests
     {
         var id = label.Replace(' ', '_');
         var target = useTitle ? "" : "target='_blank' ";
-        Assert.Equal($"<a name='{id}'></a><a {target}style='text-decoration:none;' href=\"/help-action-summary-detail.html?action={id}&subaction={label}\">", new ActionGroupHeader(group, useTitle).Render());
+        Assert.Equal(string.Format("<a name='{0}'></a><a {1}style='text-decoration:none;' href=\"/help-action-summary-detail.html?action={0}&subaction={2}\">", id, target, label), new ActionGroupHeader(group, useTitle).Render());
     }
 }

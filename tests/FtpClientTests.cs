@@ -26,7 +26,7 @@ public class FtpClientTests : IDisposable
         listener.Start();
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
-        _server = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"-m pyftpdlib -i 127.0.0.1 -p {port} -d \"{_root}\" -u user -P pass -w") { UseShellExecute = false });
+        _server = Process.Start(new ProcessStartInfo("/usr/bin/python3", string.Format("-m pyftpdlib -i 127.0.0.1 -p {0} -d \"{1}\" -u user -P pass -w", port, _root)) { UseShellExecute = false });
         for (int i = 0; i < 100 && !CanConnect(port); i++)
         {
             Thread.Sleep(100);

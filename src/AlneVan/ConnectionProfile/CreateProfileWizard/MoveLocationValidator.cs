@@ -24,9 +24,15 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
                     return true;
                 }
             }
-            catch (Exception ex) when (ex is ArgumentException || ex is NotSupportedException || ex is IOException)
+            // A path that cannot be formed is reported like a missing folder.
+            catch (ArgumentException)
             {
-                // A path that cannot be formed is reported like a missing folder.
+            }
+            catch (NotSupportedException)
+            {
+            }
+            catch (IOException)
+            {
             }
             ErrorMsg = Strings.MoveFolderNotFound;
             return false;
