@@ -6,7 +6,7 @@ namespace FtpTransferCore
 {
     public class FtpClientFactory
     {
-        public static FtpClientFactory Instance { get; } = new FtpClientFactory();
+        public static readonly FtpClientFactory Instance = new FtpClientFactory();
 
         private FtpClientFactory()
         {

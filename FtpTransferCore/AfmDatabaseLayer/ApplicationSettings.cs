@@ -2,7 +2,9 @@ namespace AfmDatabaseLayer
 {
     public class ApplicationSettings : IApplicationSettings
     {
+        private readonly GeneralConnectionSettings _generalConnectionSettings = new GeneralConnectionSettings();
+
         public bool ShowPassword { get; set; }
-        public GeneralConnectionSettings GeneralConnectionSettings { get; } = new GeneralConnectionSettings();
+        public GeneralConnectionSettings GeneralConnectionSettings { get { return _generalConnectionSettings; } }
     }
 }

@@ -5,12 +5,14 @@ namespace AfmDatabaseLayer
     /// </summary>
     public sealed class ApplicationSettingsManager
     {
-        public static ApplicationSettingsManager Instance { get; } = new ApplicationSettingsManager();
+        public static readonly ApplicationSettingsManager Instance = new ApplicationSettingsManager();
+
+        private readonly IApplicationSettings _applicationSettings = new ApplicationSettings();
 
         private ApplicationSettingsManager()
         {
         }
 
-        public IApplicationSettings ApplicationSettings { get; } = new ApplicationSettings();
+        public IApplicationSettings ApplicationSettings { get { return _applicationSettings; } }
     }
 }

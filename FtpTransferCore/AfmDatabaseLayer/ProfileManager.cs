@@ -6,7 +6,7 @@ namespace AfmDatabaseLayer
 {
     public sealed class ProfileManager
     {
-        public static ProfileManager Instance { get; } = new ProfileManager();
+        public static readonly ProfileManager Instance = new ProfileManager();
 
         private ProfileManager()
         {

@@ -5,8 +5,13 @@ namespace FtpTransferCore.ClientSettings
     /// </summary>
     public class MobileClientSettings : IFtpClientSettings
     {
+        public MobileClientSettings()
+        {
+            FtpConnectionSettings = new MobileConnectionSettings();
+        }
+
         public string CurrentWorkingDirectory { get; set; }
         public string ClientName { get; set; }
-        public FtpConnectionSettings FtpConnectionSettings { get; set; } = new MobileConnectionSettings();
+        public FtpConnectionSettings FtpConnectionSettings { get; set; }
     }
 }

@@ -5,8 +5,13 @@ namespace FtpTransferCore.ClientSettings
     /// </summary>
     public class RemotePcClientSettings : IFtpClientSettings
     {
+        public RemotePcClientSettings()
+        {
+            FtpConnectionSettings = new FtpConnectionSettings();
+        }
+
         public string CurrentWorkingDirectory { get; set; }
         public string ClientName { get; set; }
-        public FtpConnectionSettings FtpConnectionSettings { get; set; } = new FtpConnectionSettings();
+        public FtpConnectionSettings FtpConnectionSettings { get; set; }
     }
 }

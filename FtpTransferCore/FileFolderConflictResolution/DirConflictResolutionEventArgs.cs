@@ -13,11 +13,11 @@ namespace FtpTransferCore.FileFolderConflictResolution
         /// <summary>
         /// The source folder's path.
         /// </summary>
-        public string SrcFolderDetails { get; }
+        public string SrcFolderDetails { get; private set; }
         /// <summary>
         /// The destination folder's path.
         /// </summary>
-        public string DestFolderDetails { get; }
+        public string DestFolderDetails { get; private set; }
         public FolderConflictResolution ActionToPerform { get; set; }
     }
 }

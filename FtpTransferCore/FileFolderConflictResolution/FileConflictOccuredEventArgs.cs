@@ -10,8 +10,8 @@ namespace FtpTransferCore.FileFolderConflictResolution
             DestinationFilePath = destinationFilePath;
         }
 
-        public string SourceFilePath { get; }
-        public string DestinationFilePath { get; }
+        public string SourceFilePath { get; private set; }
+        public string DestinationFilePath { get; private set; }
         public FileConflictResolution ActionToPerform { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace FtpTransferCore.FtpComponentContract
             ConnectionSettings = connectionSettings;
         }
 
-        public IFtpConnectionSettings ConnectionSettings { get; }
+        public IFtpConnectionSettings ConnectionSettings { get; private set; }
         public IFtpClient FtpClient { get; set; }
     }
 }

@@ -9,6 +9,6 @@ namespace FtpTransferCore.FtpComponentContract
             Error = error;
         }
 
-        public Exception Error { get; }
+        public Exception Error { get; private set; }
     }
 }

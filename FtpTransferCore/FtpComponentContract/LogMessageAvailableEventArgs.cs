@@ -9,6 +9,6 @@ namespace FtpTransferCore.FtpComponentContract
             Message = message;
         }
 
-        public string Message { get; }
+        public string Message { get; private set; }
     }
 }

@@ -8,7 +8,7 @@ namespace RebexFtpComponent
     /// </summary>
     public class ComponentFactory
     {
-        public static ComponentFactory Instance { get; } = new ComponentFactory();
+        public static readonly ComponentFactory Instance = new ComponentFactory();
 
         private ComponentFactory()
         {

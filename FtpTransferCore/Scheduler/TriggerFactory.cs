@@ -7,7 +7,7 @@ namespace Scheduler
     /// </summary>
     public sealed class TriggerFactory
     {
-        public static TriggerFactory Instance { get; } = new TriggerFactory();
+        public static readonly TriggerFactory Instance = new TriggerFactory();
 
         private TriggerFactory()
         {

@@ -4,6 +4,11 @@ namespace TransferProfiles
 {
     public class FtpConnectionSettingsEx : IFtpConnectionSettingsEx
     {
-        public FtpConnectionSettings FtpConnectionSettings { get; set; } = new FtpConnectionSettings();
+        public FtpConnectionSettingsEx()
+        {
+            FtpConnectionSettings = new FtpConnectionSettings();
+        }
+
+        public FtpConnectionSettings FtpConnectionSettings { get; set; }
     }
 }

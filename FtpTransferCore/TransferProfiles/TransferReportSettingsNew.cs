@@ -6,16 +6,29 @@ namespace TransferProfiles
     /// </summary>
     public class TransferReportSettingsNew : ITransferReportSettingsNew
     {
-        public bool IsToSaveReportOnTransferCompleted { get; set; } = true;
-        public bool IsToSaveReportWhenNoFilesToTransfer { get; set; } = true;
-        public bool IsToSaveReportWhenTransferFailedToStart { get; set; } = true;
-        public bool IsToSaveReportWhenTransferManuallyStopped { get; set; } = true;
-        public bool IsToSaveReportOnPcLocaton { get; set; } = true;
+        public TransferReportSettingsNew()
+        {
+            IsToSaveReportOnTransferCompleted = true;
+            IsToSaveReportWhenNoFilesToTransfer = true;
+            IsToSaveReportWhenTransferFailedToStart = true;
+            IsToSaveReportWhenTransferManuallyStopped = true;
+            IsToSaveReportOnPcLocaton = true;
+            SaveReportAction = SaveReportAction.RemoveReportHistory;
+            LocalSettings = new LocalSettings();
+            FtpConnectionSettingsEx = new FtpConnectionSettingsEx();
+            EmailSettings = new EmailSettings();
+        }
+
+        public bool IsToSaveReportOnTransferCompleted { get; set; }
+        public bool IsToSaveReportWhenNoFilesToTransfer { get; set; }
+        public bool IsToSaveReportWhenTransferFailedToStart { get; set; }
+        public bool IsToSaveReportWhenTransferManuallyStopped { get; set; }
+        public bool IsToSaveReportOnPcLocaton { get; set; }
         public bool IsToUploadReportOnFtpServer { get; set; }
         public bool IsToSendReportAsEmail { get; set; }
-        public SaveReportAction SaveReportAction { get; set; } = SaveReportAction.RemoveReportHistory;
-        public ILocalSettings LocalSettings { get; set; } = new LocalSettings();
-        public IFtpConnectionSettingsEx FtpConnectionSettingsEx { get; set; } = new FtpConnectionSettingsEx();
-        public IEmailSettings EmailSettings { get; set; } = new EmailSettings();
+        public SaveReportAction SaveReportAction { get; set; }
+        public ILocalSettings LocalSettings { get; set; }
+        public IFtpConnectionSettingsEx FtpConnectionSettingsEx { get; set; }
+        public IEmailSettings EmailSettings { get; set; }
     }
 }

@@ -8,9 +8,11 @@ namespace TransferProfiles.Schedules
     /// </summary>
     public class WindowsTaskSchedule : ITransferSchedule
     {
+        private readonly IList<Trigger> _triggers = new List<Trigger>();
+
         public string Name { get; set; }
         public bool IsToPerformAutomatedTransfer { get; set; }
-        public IList<Trigger> Triggers { get; } = new List<Trigger>();
+        public IList<Trigger> Triggers { get { return _triggers; } }
         public ScheduleType ScheduleType { get; set; }
         public string UserName { get; set; }
         public string Password { get; set; }

@@ -4,7 +4,10 @@ namespace TransferProfiles.TransferFilters
 {
     public class FilterCollection : IFilterCollection
     {
-        public IList<string> IncludePatterns { get; } = new List<string>();
-        public IList<string> ExcludePatterns { get; } = new List<string>();
+        private readonly IList<string> _includePatterns = new List<string>();
+        private readonly IList<string> _excludePatterns = new List<string>();
+
+        public IList<string> IncludePatterns { get { return _includePatterns; } }
+        public IList<string> ExcludePatterns { get { return _excludePatterns; } }
     }
 }

@@ -21,9 +21,9 @@ namespace AlneVan.FileExplorerControl
             Content = panel;
         }
 
-        public BannerMessageControl.BannerMessageControl BannerMessageCtrl { get; }
+        public BannerMessageControl.BannerMessageControl BannerMessageCtrl { get; private set; }
 
-        public FileExplorerListView FileExplorerListView { get; }
+        public FileExplorerListView FileExplorerListView { get; private set; }
 
         /// <summary>
         /// True when the explorer shows this computer's files rather than a server's or a phone's.

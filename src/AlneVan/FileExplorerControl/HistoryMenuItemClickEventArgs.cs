@@ -12,6 +12,6 @@ namespace AlneVan.FileExplorerControl
             OriginalSource = originalSource;
         }
 
-        public object OriginalSource { get; }
+        public object OriginalSource { get; private set; }
     }
 }

@@ -10,7 +10,7 @@ namespace AlneVan.FileExplorerControl
             Path = path;
         }
 
-        public string Path { get; }
+        public string Path { get; private set; }
 
         public override string ToString()
         {

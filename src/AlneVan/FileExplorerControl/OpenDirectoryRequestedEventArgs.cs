@@ -9,6 +9,6 @@ namespace AlneVan.FileExplorerControl
             SelectedPath = selectedPath;
         }
 
-        public string SelectedPath { get; }
+        public string SelectedPath { get; private set; }
     }
 }

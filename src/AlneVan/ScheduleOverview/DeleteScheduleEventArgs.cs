@@ -13,6 +13,6 @@ namespace AlneVan.ScheduleOverview
             Schedule = schedule;
         }
 
-        public ITransferSchedule Schedule { get; }
+        public ITransferSchedule Schedule { get; private set; }
     }
 }

@@ -14,8 +14,8 @@ namespace AlneVan.ScheduleOverview
             IsToEnable = isToEnable;
         }
 
-        public ITransferSchedule Schedule { get; }
+        public ITransferSchedule Schedule { get; private set; }
 
-        public bool IsToEnable { get; }
+        public bool IsToEnable { get; private set; }
     }
 }
