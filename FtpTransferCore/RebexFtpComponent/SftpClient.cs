@@ -5,6 +5,7 @@ using System.Linq;
 using FtpTransferCore;
 using FtpTransferCore.ClientSettings;
 using FtpTransferCore.FtpComponentContract.Enums;
+using Renci.SshNet.Sftp;
 using SshClient = Renci.SshNet.SftpClient;
 
 namespace RebexFtpComponent
@@ -43,7 +44,7 @@ namespace RebexFtpComponent
 
         public IList<string> GetSubFolders(string path)
         {
-            return _client.ListDirectory(path).Where(f => f.IsDirectory && f.Name != "." && f.Name != "..").Select(f => f.FullName).ToList();
+            return _client.ListDirectory(path).Where(IsSubFolder).Select(f => f.FullName).ToList();
         }
 
         public IList<string> GetFiles(string path)
@@ -55,12 +56,20 @@ namespace RebexFtpComponent
                 {
                     files.Add(item.FullName);
                 }
-                else if (item.IsDirectory && item.Name != "." && item.Name != "..")
+                else if (IsSubFolder(item))
                 {
                     files.AddRange(GetFiles(item.FullName));
                 }
             }
             return files;
+        }
+
+        /// <summary>
+        /// A folder in a listing, other than the listed folder itself and its parent.
+        /// </summary>
+        private static bool IsSubFolder(ISftpFile item)
+        {
+            return item.IsDirectory && item.Name != "." && item.Name != "..";
         }
 
         public void Upload(string localPath, string remotePath)

@@ -1,5 +1,8 @@
+using System;
+using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using AlneVan.StringResources;
 
 namespace AlneVan.ConnectionProfile
@@ -41,6 +44,30 @@ namespace AlneVan.ConnectionProfile
                     new DockPanel { Children = { buttonPanel, list } }
                 }
             };
+        }
+
+        /// <summary>
+        /// The list with Add, Edit and Remove beside it: Add appends what read gives, Edit puts it
+        /// in place of the selected item, Remove takes the selected item out.
+        /// </summary>
+        public static UIElement EditableList<T>(string caption, Selector list, ObservableCollection<T> items, Func<T> read)
+        {
+            return ListWithButtons(caption, list,
+                Button(Strings.Add, (sender, e) => items.Add(read())),
+                Button(Strings.Edit, (sender, e) =>
+                {
+                    if (list.SelectedIndex >= 0)
+                    {
+                        items[list.SelectedIndex] = read();
+                    }
+                }),
+                Button(Strings.Remove, (sender, e) =>
+                {
+                    if (list.SelectedIndex >= 0)
+                    {
+                        items.RemoveAt(list.SelectedIndex);
+                    }
+                }));
         }
 
         /// <summary>

@@ -13,21 +13,13 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
     {
         private readonly TextBox _fromTextBox;
         private readonly TextBox _toTextBox;
-        private readonly Button _okButton;
 
         public ConfigureEmailSettingsForm(IEmailSettings settings)
         {
             Text = lblHeading.Text = Strings.EmailForReports;
             _fromTextBox = FormRows.Add(pnlControlArea, Strings.EmailFrom, new TextBox { Text = settings.From });
             _toTextBox = FormRows.Add(pnlControlArea, Strings.EmailTo, new TextBox { Text = settings.To });
-            _okButton = FormRows.AddOkCancel(this, pnlControlArea, pnlCommandArea);
-            _fromTextBox.TextChanged += (sender, e) => EnableOkButton();
-            EnableOkButton();
-        }
-
-        private void EnableOkButton()
-        {
-            _okButton.Enabled = !string.IsNullOrWhiteSpace(_fromTextBox.Text);
+            FormRows.EnableWhileFilled(FormRows.AddOkCancel(this, pnlControlArea, pnlCommandArea), _fromTextBox);
         }
 
         public IEmailSettings GetEmailSettings()

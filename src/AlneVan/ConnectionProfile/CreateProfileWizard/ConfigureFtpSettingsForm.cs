@@ -20,7 +20,6 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
         private readonly TextBox _userNameTextBox;
         private readonly TextBox _passwordTextBox;
         private readonly ComboBox _protocolComboBox;
-        private readonly Button _okButton;
 
         public ConfigureFtpSettingsForm(IFtpConnectionSettingsEx settings)
         {
@@ -37,14 +36,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
                 _protocolComboBox.Items.Add(protocol.ToString().ToUpperInvariant());
             }
             _protocolComboBox.SelectedIndex = (int)_settings.Protocol;
-            _okButton = FormRows.AddOkCancel(this, pnlControlArea, pnlCommandArea);
-            _hostTextBox.TextChanged += (sender, e) => EnableOkButton();
-            EnableOkButton();
-        }
-
-        private void EnableOkButton()
-        {
-            _okButton.Enabled = !string.IsNullOrWhiteSpace(_hostTextBox.Text);
+            FormRows.EnableWhileFilled(FormRows.AddOkCancel(this, pnlControlArea, pnlCommandArea), _hostTextBox);
         }
 
         public IFtpConnectionSettingsEx GetFtpConnectionSettingsEx()

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -45,6 +46,16 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             form.CancelButton = cancel;
             form.ClientSize = new Size(392, Bottom(controlArea) + 12 + commandArea.Height);
             return ok;
+        }
+
+        /// <summary>
+        /// Keeps OK enabled only while the required text box holds more than white space.
+        /// </summary>
+        public static void EnableWhileFilled(Button ok, TextBox required)
+        {
+            EventHandler update = (sender, e) => ok.Enabled = !string.IsNullOrWhiteSpace(required.Text);
+            required.TextChanged += update;
+            update(required, EventArgs.Empty);
         }
     }
 }

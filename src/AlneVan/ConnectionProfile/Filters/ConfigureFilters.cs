@@ -64,22 +64,7 @@ namespace AlneVan.ConnectionProfile.Filters
             {
                 Children =
                 {
-                    WpfDialog.ListWithButtons(caption, list,
-                        WpfDialog.Button(Strings.Add, (sender, e) => patterns.Add(pattern.Text.Trim())),
-                        WpfDialog.Button(Strings.Edit, (sender, e) =>
-                        {
-                            if (list.SelectedIndex >= 0)
-                            {
-                                patterns[list.SelectedIndex] = pattern.Text.Trim();
-                            }
-                        }),
-                        WpfDialog.Button(Strings.Remove, (sender, e) =>
-                        {
-                            if (list.SelectedIndex >= 0)
-                            {
-                                patterns.RemoveAt(list.SelectedIndex);
-                            }
-                        })),
+                    WpfDialog.EditableList(caption, list, patterns, () => pattern.Text.Trim()),
                     WpfDialog.Field(Strings.Pattern, pattern)
                 }
             };

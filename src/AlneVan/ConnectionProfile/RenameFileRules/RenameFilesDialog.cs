@@ -32,10 +32,7 @@ namespace AlneVan.ConnectionProfile.RenameFileRules
             _rulesListView.SelectionChanged += RulesListView_SelectionChanged;
             Title = Strings.RenameRules;
             WpfDialog.SetContent(this, true,
-                WpfDialog.ListWithButtons(Strings.RenameRules, _rulesListView,
-                    WpfDialog.Button(Strings.Add, (sender, e) => _rules.Add(ReadRule())),
-                    WpfDialog.Button(Strings.Edit, EditButton_Click),
-                    WpfDialog.Button(Strings.Remove, RemoveButton_Click)),
+                WpfDialog.EditableList(Strings.RenameRules, _rulesListView, _rules, ReadRule),
                 WpfDialog.Field(Strings.FilesMatching, _fileNamePatternTextBox),
                 WpfDialog.Field(Strings.NewName, _newNameTextBox));
         }
@@ -61,25 +58,6 @@ namespace AlneVan.ConnectionProfile.RenameFileRules
             {
                 _fileNamePatternTextBox.Text = rule.FileNamePattern;
                 _newNameTextBox.Text = rule.NewName;
-            }
-        }
-
-        /// <summary>
-        /// Puts a new rule in place of the selected one, so the given rules stay unchanged.
-        /// </summary>
-        private void EditButton_Click(object sender, RoutedEventArgs e)
-        {
-            if (_rulesListView.SelectedIndex >= 0)
-            {
-                _rules[_rulesListView.SelectedIndex] = ReadRule();
-            }
-        }
-
-        private void RemoveButton_Click(object sender, RoutedEventArgs e)
-        {
-            if (_rulesListView.SelectedIndex >= 0)
-            {
-                _rules.RemoveAt(_rulesListView.SelectedIndex);
             }
         }
     }
