@@ -398,6 +398,8 @@ namespace AlneVan.ConnectionProfile.Schedule
         {
             if (ExecutionIntervalCbo.SelectedItem != IntervalType.Minutes) return;
             ExecutionIntervalCbo.SelectedItem = IntervalType.Hours;
+            // 60 minutes becomes 1 hour.
+            ExecutionIntervalNud.Value = 1;
         }
 
         private void ExecutionIntervalCbo_OnSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)

@@ -72,8 +72,13 @@ namespace AlneVan.ConnectionProfile.Schedule
 
         private bool AreInputsValid()
         {
-            // Returns true when the dates conflict: expiry is enabled and the start is on or after
-            // the expiry, so equal dates are rejected.
+            // Returns true when the dates conflict: a date box is empty, or expiry is enabled and
+            // the start is on or after the expiry, so equal dates are rejected.
+            if (!StartDatePicker.SelectedDate.HasValue || !ExpireDatePicker.SelectedDate.HasValue)
+            {
+                return true;
+            }
+
             if (IsChecked(ExpireCbx))
             {
                 return StartDatePicker.SelectedDate >= ExpireDatePicker.SelectedDate;

@@ -187,6 +187,8 @@ namespace AlneVan.ConnectionProfile.Schedule
             }
 
             this.IntervalCbo.SelectedItem = IntervalType.Hours;
+            // 60 minutes becomes 1 hour.
+            this.IntervalNud.Value = 1;
         }
 
         /// <summary>

@@ -217,7 +217,7 @@ namespace AlneVan.ConnectionProfile.Schedule {
             var expireDateTime = ExpireDateTime.Value;
 
             // Only a range shorter than a week can miss every selected weekday
-            if ((startDateTime <= DateTime.Now && expireDateTime < DateTime.Now.AddDays(6)) ||
+            if ((startDateTime <= DateTime.Now && expireDateTime < DateTime.Now.AddDays(7)) ||
                 (startDateTime > DateTime.Now && expireDateTime < startDateTime.AddDays(6)))
             {
                 // startDateTime may be moved up to now below; the original is kept so days before
@@ -226,29 +226,30 @@ namespace AlneVan.ConnectionProfile.Schedule {
                 if (startDateTime < DateTime.Now)
                     startDateTime = DateTime.Now;
 
-                // Seven consecutive days, 0 to 6, cover every weekday once.
-                for (int i = 0; i <= 6; i++) {
+                // Eight consecutive days, 0 to 7, cover every weekday, and today's again a week on.
+                for (int i = 0; i <= 7; i++) {
                     if (startDateTime.Date <= DateTime.Now.Date && startDateTime.AddDays(i).Date > expireDateTime.Date) break;
                     if (startDateTime.Date > DateTime.Now.Date && startDateTime.AddDays(i).Date > expireDateTime.Date) break;
 
                     DateTime tempDateTime = default(DateTime);
 
-                    // When the start is today or earlier, candidate days are counted from now,
-                    // including the current time of day.
+                    // When the start is today or earlier, candidate days are counted from today,
+                    // at the start's time of day, when the schedule runs.
                     if (startDateTime.Date <= DateTime.Now.Date)
-                        tempDateTime = DateTime.Now.AddDays(i);
+                        tempDateTime = DateTime.Now.Date.AddDays(i) + actualStartDateTime.TimeOfDay;
                     else if (startDateTime.Date > DateTime.Now.Date)
                         tempDateTime = startDateTime.AddDays(i);
 
                     // The zero member is skipped, since HasFlag of zero is always true and
                     // DayOfWeek maps it to today, so every day would match.
                     foreach (var weekDay in Enum.GetValues(typeof(Weekdays)).Cast<Weekdays>().Where(c => c != 0).Where(weekDay => tempDateTime.DayOfWeek == DayOfWeek(weekDay) && WeekDayCheckList.SelectedDays.HasFlag(weekDay))) {
-                        // Fails only when today is the single selected weekday and the start time
-                        // is earlier than one minute from now, so today's run would already be
-                        // missed. Times are compared to the minute, e.g. start 14:05 against now
-                        // 14:05:30 plus one minute, which is 14:06.
+                        // Today is passed over when it is the single selected weekday and the start
+                        // time is earlier than one minute from now, so today's run would already be
+                        // missed; the same weekday a week on is tried instead. Times are compared to
+                        // the minute, e.g. start 14:05 against now 14:05:30 plus one minute, which is
+                        // 14:06.
                         if (tempDateTime.Date == DateTime.Now.Date && (this.WeekDayCheckList.SelectedDays & ~weekDay) == 0 && GetTimeOnly(StartDtp.DateTime) < GetTimeOnly(DateTime.Now.AddMinutes(1)))
-                            return false;
+                            break;
 
                         // A matching day counts only if it is on or after the original start date
                         // and not later than the expiry.
@@ -262,8 +263,8 @@ namespace AlneVan.ConnectionProfile.Schedule {
 
                 return false;
             }
-            // A range of six days or more, counted from now or from a future start, is treated as
-            // reaching every selected weekday.
+            // A range of seven days or more from now, or of six days or more from a future start,
+            // is treated as reaching every selected weekday.
             return true;
         }
 
@@ -473,6 +474,8 @@ namespace AlneVan.ConnectionProfile.Schedule {
         void ExecutionIntervalNud_OnLargerThanMaximumValue() {
             if ((IntervalType)ExecutionIntervalCbo.SelectedItem != IntervalType.Minute) return;
             ExecutionIntervalCbo.SelectedItem = IntervalType.Hour;
+            // 60 minutes becomes 1 hour.
+            ExecutionIntervalNud.Value = 1;
         }
     }
 }
