@@ -122,6 +122,7 @@ namespace AlneVan.FileExplorerControl
             // collapsed but stays in the menu with its handler attached.
             _newTextDocumentMnuItem.Visibility = IsLocalFileExplorer ? Visibility.Visible : Visibility.Collapsed;
 
+            Items.Add(_viewMnuItem);
             Items.Add(_sortByMnuItem);
             Items.Add(_sep1);
             Items.Add(_refreshMnuItem);

@@ -427,6 +427,7 @@ namespace AlneVan.FileExplorerControl
             // This menu is not set as the button's ContextMenu. It is opened by hand through
             // IsOpen in MyComputerBtn_Click, and PlacementTarget puts it just under the button.
             DriveCmnu = new ContextMenu() { PlacementTarget = MyComputerBtn, Placement = PlacementMode.Bottom };
+            DriveCmnu.Closed += DriveCmnu_Closed;
             DriveCmnu.Items.Clear();
             StartDriveLoader();
         }
@@ -530,6 +531,7 @@ namespace AlneVan.FileExplorerControl
         private void InitializeAndroidMenu()
         {
             AndroidCmnu = new ContextMenu() { PlacementTarget = MyAndroidBtn, Placement = PlacementMode.Bottom };
+            AndroidCmnu.Closed += AndroidCmnu_Closed;
             AndroidCmnu.Items.Clear();
             StartAndroidLoader();
         }
@@ -628,8 +630,8 @@ namespace AlneVan.FileExplorerControl
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MyComputerBtn_Click(object sender, RoutedEventArgs e)
         {
-            // This flips the flag and assigns the new value to IsOpen. The flag records only
-            // button and item clicks.
+            // This flips the flag and assigns the new value to IsOpen. The flag is reset
+            // whenever the menu closes.
             DriveCmnu.IsOpen = !isDriveMenuOpen ? isDriveMenuOpen = true : isDriveMenuOpen = false;
         }
 
@@ -637,6 +639,19 @@ namespace AlneVan.FileExplorerControl
         private void MyAndroidBtn_Click(object sender, RoutedEventArgs e)
         {
             AndroidCmnu.IsOpen = !isAndroidMenuOpen ? isAndroidMenuOpen = true : isAndroidMenuOpen = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DriveCmnu_Closed(object sender, RoutedEventArgs e)
+        {
+            // A click elsewhere or Escape closes the menu too, so the next button click opens it.
+            isDriveMenuOpen = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AndroidCmnu_Closed(object sender, RoutedEventArgs e)
+        {
+            isAndroidMenuOpen = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
