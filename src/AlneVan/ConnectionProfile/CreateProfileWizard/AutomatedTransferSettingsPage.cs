@@ -637,12 +637,14 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
                 ClearError();
             }
 
-            ConfigureMoveLocationDialog form = new ConfigureMoveLocationDialog(LeftClientSettings, leftMoveLocation);
-            if (form.ShowDialog() == DialogResult.OK)
+            using (ConfigureMoveLocationDialog form = new ConfigureMoveLocationDialog(LeftClientSettings, leftMoveLocation))
             {
-                leftMoveLocation = form.MoveLocation;
-                leftFilesFromLabel.Text = string.Format("{0} {1}", Strings.FilesFrom, GetSelectedClientSettingsName(LeftClientSettings));
-                leftMoveToLabel.Text = string.Format("{0} {1}", Strings.To, GetMoveLocationDescription(LeftClientSettings, leftMoveLocation));
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    leftMoveLocation = form.MoveLocation;
+                    leftFilesFromLabel.Text = string.Format("{0} {1}", Strings.FilesFrom, GetSelectedClientSettingsName(LeftClientSettings));
+                    leftMoveToLabel.Text = string.Format("{0} {1}", Strings.To, GetMoveLocationDescription(LeftClientSettings, leftMoveLocation));
+                }
             }
         }
 
@@ -677,12 +679,14 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
                 ClearError();
             }
 
-            ConfigureMoveLocationDialog form = new ConfigureMoveLocationDialog(RightClientSettings, rightMoveLocation);
-            if (form.ShowDialog() == DialogResult.OK)
+            using (ConfigureMoveLocationDialog form = new ConfigureMoveLocationDialog(RightClientSettings, rightMoveLocation))
             {
-                rightMoveLocation = form.MoveLocation;
-                rightFilesFromLabel.Text = string.Format("{0} {1}", Strings.FilesFrom, GetSelectedClientSettingsName(RightClientSettings));
-                rightMoveToLabel.Text = string.Format("{0} {1}", Strings.To, GetMoveLocationDescription(RightClientSettings, rightMoveLocation));
+                if (form.ShowDialog() == DialogResult.OK)
+                {
+                    rightMoveLocation = form.MoveLocation;
+                    rightFilesFromLabel.Text = string.Format("{0} {1}", Strings.FilesFrom, GetSelectedClientSettingsName(RightClientSettings));
+                    rightMoveToLabel.Text = string.Format("{0} {1}", Strings.To, GetMoveLocationDescription(RightClientSettings, rightMoveLocation));
+                }
             }
         }
 
@@ -832,8 +836,10 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             // The page never reassigns actionsToPerform, so edits made in the form reach the page
             // only through the list instance passed in. The answer to the dialog is read from that
             // same list.
-            ConfigureActionsForm form = new ConfigureActionsForm(actionsToPerform);
-            form.ShowDialog();
+            using (ConfigureActionsForm form = new ConfigureActionsForm(actionsToPerform))
+            {
+                form.ShowDialog();
+            }
 
             e.IsAnyActionsToPerform = actionsToPerform.Any();
         }
@@ -1065,23 +1071,26 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
                     var task = schedule as WindowsTaskSchedule;
                     if (task != null && task.RunEvenIfNotLoggedOn)
                     {
-                        OkMsgBox msgBox = new OkMsgBox(
+                        using (OkMsgBox msgBox = new OkMsgBox(
                             Strings.ScheduleWithPasswordPresent,
                             Strings.ActionRestricted,
-                            MessageBoxIcon.Information);
-
-                        if (msgBox.Parent == null)
+                            MessageBoxIcon.Information))
                         {
-                            msgBox.StartPosition = FormStartPosition.CenterScreen;
+                            if (msgBox.Parent == null)
+                            {
+                                msgBox.StartPosition = FormStartPosition.CenterScreen;
+                            }
+                            msgBox.ShowDialog();
                         }
-                        msgBox.ShowDialog();
                         return;
                     }
                 }
             }
 
-            ConfigureActionsForm form = new ConfigureActionsForm(actionsToPerform);
-            form.ShowDialog();
+            using (ConfigureActionsForm form = new ConfigureActionsForm(actionsToPerform))
+            {
+                form.ShowDialog();
+            }
         }
 
         private void btnRenameFile_Click(object sender, EventArgs e)
