@@ -1,6 +1,4 @@
 using System.Windows;
-using System.Runtime;
-using System.Runtime.CompilerServices;
 using AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages;
 using AlneVan.StringResources;
 
@@ -12,7 +10,6 @@ namespace PasswordAuthBanners
     /// </summary>
     internal class PasswordAuthNotSupportedBannerMsg : SftpAuthenticationBannerMessage
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public PasswordAuthNotSupportedBannerMsg()
             : base()
         {

@@ -1,6 +1,4 @@
 using System.Windows;
-using System.Runtime;
-using System.Runtime.CompilerServices;
 using AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages;
 using AlneVan.StringResources;
 
@@ -12,7 +10,6 @@ namespace ProxyCredentialBanners
     /// </summary>
     internal class ProxyCredentialsBannerMsg : ProxyBannerMessage
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ProxyCredentialsBannerMsg()
         {
             Text = Strings.ConnectionRefused;

@@ -3,14 +3,11 @@ using System.Windows;
 using AlneVan;
 using AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages;
 using AlneVan.StringResources;
-using System.Runtime.CompilerServices;
-using System.Runtime;
 
 namespace ProxyTimeoutBanners
 {
     internal class ProxyTimeoutBannerMsg : ProxyBannerMessage
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ProxyTimeoutBannerMsg()
         {
             // Sets no LinkText, so both parts go into Text on two lines. The format puts spaces

@@ -6,7 +6,6 @@ namespace AlneVan.FileExplorerControl
     using System.Globalization;
     using System.IO;
     using System.Linq;
-    using System.Runtime.CompilerServices;
     using System.Threading;
     using System.Windows;
     using System.Windows.Controls;
@@ -36,12 +35,10 @@ namespace AlneVan.FileExplorerControl
         /// </summary>
         public event RoutedEventHandler RefreshButtonClick
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 RefreshBtn.Click += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 RefreshBtn.Click -= value;
@@ -50,12 +47,10 @@ namespace AlneVan.FileExplorerControl
 
         public event RoutedEventHandler CutButtonClick
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 CutBtn.Click += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 CutBtn.Click -= value;
@@ -64,12 +59,10 @@ namespace AlneVan.FileExplorerControl
 
         public event RoutedEventHandler CopyButtonClick
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 CopyBtn.Click += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 CopyBtn.Click -= value;
@@ -78,12 +71,10 @@ namespace AlneVan.FileExplorerControl
 
         public event RoutedEventHandler PasteButtonClick
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 PasteBtn.Click += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 PasteBtn.Click -= value;
@@ -92,12 +83,10 @@ namespace AlneVan.FileExplorerControl
 
         public event RoutedEventHandler DeleteButtonClick
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 DeleteBtn.Click += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 DeleteBtn.Click -= value;
@@ -106,12 +95,10 @@ namespace AlneVan.FileExplorerControl
 
         public event RoutedEventHandler BackButtonClick
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 BackBtn.Click += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 BackBtn.Click -= value;
@@ -120,12 +107,10 @@ namespace AlneVan.FileExplorerControl
 
         public event RoutedEventHandler NextButtonClick
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 NextBtn.Click += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 NextBtn.Click -= value;
@@ -134,12 +119,10 @@ namespace AlneVan.FileExplorerControl
 
         public event RoutedEventHandler UpButtonClick
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 UpBtn.Click += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 UpBtn.Click -= value;
@@ -152,12 +135,10 @@ namespace AlneVan.FileExplorerControl
         /// </summary>
         public event KeyEventHandler PathControlPreviewKeyDown
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 PathCtrl.PreviewKeyDown += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 PathCtrl.PreviewKeyDown -= value;
@@ -166,12 +147,10 @@ namespace AlneVan.FileExplorerControl
 
         public event MouseButtonEventHandler PathControlPreviewMouseDown
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 PathCtrl.PreviewMouseDown += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 PathCtrl.PreviewMouseDown -= value;
@@ -180,12 +159,10 @@ namespace AlneVan.FileExplorerControl
 
         private ContextMenu DriveCmnu
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return (ContextMenu)GetValue(DriveCmnuProperty);
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 SetValue(DriveCmnuProperty, value);
@@ -194,19 +171,16 @@ namespace AlneVan.FileExplorerControl
 
         private ContextMenu AndroidCmnu
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return (ContextMenu)GetValue(AndroidCmnuProperty);
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 SetValue(AndroidCmnuProperty, value);
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private System.Windows.Controls.ItemCollection GetDriveMenuItems()
         {
             return DriveCmnu.Items;
@@ -214,7 +188,6 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsBackBtnEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 BackBtn.IsEnabled = value;
@@ -223,7 +196,6 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsNextBtnEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 NextBtn.IsEnabled = value;
@@ -232,12 +204,10 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsPathControlEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return PathCtrl.IsEnabled;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 PathCtrl.IsEnabled = value;
@@ -246,7 +216,6 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsHistoryBtnEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 HistoryBtn.IsEnabled = value;
@@ -255,7 +224,6 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsUpBtnEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 UpBtn.IsEnabled = value;
@@ -264,7 +232,6 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsMyComputerBtnEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 MyComputerBtn.IsEnabled = value;
@@ -273,7 +240,6 @@ namespace AlneVan.FileExplorerControl
 
         public Visibility IsMyComputerBtnVisible
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 MyComputerBtn.Visibility = value;
@@ -282,7 +248,6 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsMyAndroidBtnEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 MyAndroidBtn.IsEnabled = value;
@@ -291,7 +256,6 @@ namespace AlneVan.FileExplorerControl
 
         public Visibility IsMyAndroidBtnVisible
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 MyAndroidBtn.Visibility = value;
@@ -300,7 +264,6 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsPathControlAutoSuggestEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 PathCtrl.IsAutoSuggestEnabled = value;
@@ -309,12 +272,10 @@ namespace AlneVan.FileExplorerControl
 
         public string CurrentPath
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return PathCtrl.CurrentPath;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 PathCtrl.CurrentPath = value;
@@ -323,7 +284,6 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsCutBtnEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 CutBtn.IsEnabled = value;
@@ -332,7 +292,6 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsCopyBtnEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 CopyBtn.IsEnabled = value;
@@ -341,12 +300,10 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsPasteBtnEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return PasteBtn.IsEnabled;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 PasteBtn.IsEnabled = value;
@@ -355,7 +312,6 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsDeleteBtnEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 DeleteBtn.IsEnabled = value;
@@ -364,7 +320,6 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsRefreshBtnEnabled
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 RefreshBtn.IsEnabled = value;
@@ -375,12 +330,10 @@ namespace AlneVan.FileExplorerControl
 
         public bool IsSDCardAvailable
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return isSDCardAvailable;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 isSDCardAvailable = value;
@@ -389,19 +342,16 @@ namespace AlneVan.FileExplorerControl
 
         public ObservableCollection<NavigationHistoryItem> HistoryItemsSource
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return historyItemsSource;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 historyItemsSource = value;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FileExplorerToolBar()
         {
             // The history collection is created before InitializeComponent, so it is never null
@@ -415,13 +365,11 @@ namespace AlneVan.FileExplorerControl
             InitializeAndroidMenu();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeHistory()
         {
             HistoryItemsSource = new ObservableCollection<NavigationHistoryItem>();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeDriveMenu()
         {
             // This menu is not set as the button's ContextMenu. It is opened by hand through
@@ -432,7 +380,6 @@ namespace AlneVan.FileExplorerControl
             StartDriveLoader();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void StartDriveLoader()
         {
             // The loader runs on a background thread so that the toolbar can be built without
@@ -442,7 +389,6 @@ namespace AlneVan.FileExplorerControl
             driveLoaderThread.Start();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadDrives()
         {
             DriveInfo[] drives = DriveInfo.GetDrives();
@@ -455,7 +401,6 @@ namespace AlneVan.FileExplorerControl
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddDriveItem(DriveInfo driveInfo)
         {
             // This method is called from the loader thread. DriveCmnu is a dependency property and
@@ -477,7 +422,6 @@ namespace AlneVan.FileExplorerControl
             DriveCmnu.Items.Add(menuItem);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static MenuItem CreateDriveMenuItem(DriveInfo driveInfo)
         {
             var icon = new Image { Source = ObraNor.IO.FileSystemUtilities.ImageSourceExtractor.GetFolderImageSource(driveInfo.Name, ObraNor.IO.FileSystemUtilities.IconSize.Small), Height = 16, Width = 16 };
@@ -487,7 +431,6 @@ namespace AlneVan.FileExplorerControl
             return new MenuItem { Header = GetDriveDisplayName(driveInfo), Tag = driveInfo.Name, Icon = icon };
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetDriveDisplayName(DriveInfo driveInfo)
         {
             string driveInfoText = string.Empty;
@@ -516,7 +459,6 @@ namespace AlneVan.FileExplorerControl
             return String.Format(CultureInfo.CurrentCulture, LookupStrings.StringLookup.XgjuqgnGMU9(17074), driveInfoText, driveInfo.Name.TrimEnd('\\'));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void DriveMenuItem_Click(object sender, RoutedEventArgs e)
         {
             // Clicking an item closes the menu. The flag is reset so that the next button click
@@ -527,7 +469,6 @@ namespace AlneVan.FileExplorerControl
             OnOpenDirectoryRequested(tag);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeAndroidMenu()
         {
             AndroidCmnu = new ContextMenu() { PlacementTarget = MyAndroidBtn, Placement = PlacementMode.Bottom };
@@ -536,14 +477,12 @@ namespace AlneVan.FileExplorerControl
             StartAndroidLoader();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void StartAndroidLoader()
         {
             androidLoaderThread = new Thread(LoadAndroidItems) { IsBackground = true, Name = LookupStrings.StringLookup.XgjuqgnGMU9(90628) };
             androidLoaderThread.Start();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadAndroidItems()
         {
             // Two fixed entries are added. Their tags select the icon in CreateAndroidMenuItem.
@@ -551,7 +490,6 @@ namespace AlneVan.FileExplorerControl
             AddAndroidItem(LookupStrings.StringLookup.XgjuqgnGMU9(90718), LookupStrings.StringLookup.XgjuqgnGMU9(17732));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddAndroidItem(string header, string tag)
         {
             // Same dispatcher hand-off as AddDriveItem. The items are posted in call order.
@@ -570,7 +508,6 @@ namespace AlneVan.FileExplorerControl
             AndroidCmnu.Items.Add(menuItem);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static MenuItem CreateAndroidMenuItem(string header, string tag)
         {
             // Both bitmaps are loaded on every call, and the tag then picks one. The URIs must be
@@ -604,7 +541,6 @@ namespace AlneVan.FileExplorerControl
             return new MenuItem { Header = header, Tag = tag, Icon = icon };
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AndroidMenuItem_Click(object sender, RoutedEventArgs e)
         {
             // Same reason as in DriveMenuItem_Click: the menu has closed, so the toggle state is
@@ -615,7 +551,6 @@ namespace AlneVan.FileExplorerControl
             OnOpenDirectoryRequested(tag);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnOpenDirectoryRequested(string tag)
         {
             // The handler is copied to a local first, so that an unsubscribe on another thread
@@ -627,7 +562,6 @@ namespace AlneVan.FileExplorerControl
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MyComputerBtn_Click(object sender, RoutedEventArgs e)
         {
             // This flips the flag and assigns the new value to IsOpen. The flag is reset
@@ -635,32 +569,27 @@ namespace AlneVan.FileExplorerControl
             DriveCmnu.IsOpen = !isDriveMenuOpen ? isDriveMenuOpen = true : isDriveMenuOpen = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MyAndroidBtn_Click(object sender, RoutedEventArgs e)
         {
             AndroidCmnu.IsOpen = !isAndroidMenuOpen ? isAndroidMenuOpen = true : isAndroidMenuOpen = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void DriveCmnu_Closed(object sender, RoutedEventArgs e)
         {
             // A click elsewhere or Escape closes the menu too, so the next button click opens it.
             isDriveMenuOpen = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AndroidCmnu_Closed(object sender, RoutedEventArgs e)
         {
             isAndroidMenuOpen = false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void PathControl_OpenDirectoryRequested(object sender, OpenDirectoryRequestedEventArgs e)
         {
             OnOpenDirectoryRequested(e.SelectedPath);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void HistoryMenu_Click(object sender, RoutedEventArgs e)
         {
             // The ContextMenu catches MenuItem.Click as it bubbles up, so OriginalSource is the
@@ -668,7 +597,6 @@ namespace AlneVan.FileExplorerControl
             OnHistoryMenuItemClick(e.OriginalSource);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnHistoryMenuItemClick(object original)
         {
             var handler = HistoryMenuItemClick;
@@ -678,7 +606,6 @@ namespace AlneVan.FileExplorerControl
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdatePath(string path)
         {
             // The path box is updated first, and the same path is then recorded in its recent
@@ -687,7 +614,6 @@ namespace AlneVan.FileExplorerControl
             PathCtrl.AddToRecentPaths(path);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ChangeDriveIcon(string DriveName)
         {
             if (DriveName == LookupStrings.StringLookup.XgjuqgnGMU9(17846))
@@ -704,7 +630,6 @@ namespace AlneVan.FileExplorerControl
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Dispose()
         {
             // The drive loader is stopped first, so the scan no longer continues once disposal has
@@ -714,7 +639,6 @@ namespace AlneVan.FileExplorerControl
             base.Dispose();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void DetachDriveMenuHandlers()
         {
             // Every item in this menu was added by AddDriveItem, so the cast to MenuItem holds.
@@ -724,7 +648,6 @@ namespace AlneVan.FileExplorerControl
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsDriveReady(DriveInfo driveInfo)
         {
             return driveInfo.IsReady;

@@ -1,7 +1,5 @@
 using System.Windows;
 using AlneVan.StringResources;
-using System.Runtime;
-using System.Runtime.CompilerServices;
 
 namespace AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages
 {
@@ -20,7 +18,6 @@ namespace AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages
     public class IncorrectPrivateKeyDetailsBannerMsg : SftpAuthenticationBannerMessage
     {
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IncorrectPrivateKeyDetailsBannerMsg()
             : base()
         {
@@ -36,7 +33,6 @@ namespace AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages
     /// </summary>
     public class PartialAuthenticationBannerMsg : SftpAuthenticationBannerMessage
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public PartialAuthenticationBannerMsg()
             : base()
         {

@@ -1,6 +1,4 @@
 using System.Windows;
-using System.Runtime;
-using System.Runtime.CompilerServices;
 
 namespace AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages
 {
@@ -10,7 +8,6 @@ namespace AlneVan.FileExplorerControl.BannerMessageControl.FtpBannerMessages
     /// </summary>
     public class WrongFtpServerCredentialsBannerMsg : FtpServerSettingsBannerMessage
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public WrongFtpServerCredentialsBannerMsg()
         {
             Text = StringResources.Strings.ConnectionRefused;
