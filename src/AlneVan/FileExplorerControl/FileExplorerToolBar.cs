@@ -618,15 +618,15 @@ namespace AlneVan.FileExplorerControl
         {
             if (DriveName == LookupStrings.StringLookup.XgjuqgnGMU9(17846))
             {
-                MyAndroidBtn.Nuoni6H5dv();
+                MyAndroidBtn.ShowInternalStorageIcon();
             }
             else if (DriveName == LookupStrings.StringLookup.XgjuqgnGMU9(17866))
             {
-                MyAndroidBtn.okGnYO4Mbf();
+                MyAndroidBtn.ShowSdCardIcon();
             }
             else
             {
-                MyAndroidBtn.Nuoni6H5dv();
+                MyAndroidBtn.ShowInternalStorageIcon();
             }
         }
 

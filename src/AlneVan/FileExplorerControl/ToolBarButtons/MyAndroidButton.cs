@@ -3,22 +3,22 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 
 /// <summary>
-/// Shows the icon of the phone storage that is open: Nuoni6H5dv the internal storage, okGnYO4Mbf
-/// the SD card (the same images as the toolbar's phone storage menu).
+/// Shows the icon of the phone storage that is open, the internal storage or the SD card (the same
+/// images as the toolbar's phone storage menu).
 /// </summary>
 public class MyAndroidButton : Button
 {
     public MyAndroidButton()
     {
-        Nuoni6H5dv();
+        ShowInternalStorageIcon();
     }
 
-    public void Nuoni6H5dv()
+    public void ShowInternalStorageIcon()
     {
         ShowIcon(74044);
     }
 
-    public void okGnYO4Mbf()
+    public void ShowSdCardIcon()
     {
         ShowIcon(90736);
     }
