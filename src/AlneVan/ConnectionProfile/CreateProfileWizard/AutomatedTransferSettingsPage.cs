@@ -39,7 +39,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
         private ITransferReportSettingsNew transferReportSettings;
         private IFilterCollection filterCollection;
         private IList<ITransferSchedule> schedules;
-        private IDeleteOptionSettings deleteOptionSettings;
+        private IDeleteOptionSettings leftDeleteOptionSettings;
         private IDeleteOptionSettings rightDeleteOptionSettings;
         private IList<IActionToPerform> actionsToPerform;
         private IList<IRenameFileSettings> renameFileSettings;
@@ -109,7 +109,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             InitializeComponent();
             this.pageNavigator = pageNavigator;
             transferReportSettings = new TransferReportSettingsNew();
-            deleteOptionSettings = new DeleteOptionSettings();
+            leftDeleteOptionSettings = new DeleteOptionSettings();
             rightDeleteOptionSettings = new DeleteOptionSettings();
             Initialize();
         }
@@ -147,7 +147,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             this.pageNavigator = pageNavigator;
             // Missing settings in the page data fall back to fresh default objects.
             transferReportSettings = pageData.TransferReportSettings ?? new TransferReportSettingsNew();
-            deleteOptionSettings = pageData.LeftDeleteOptionSettings ?? new DeleteOptionSettings();
+            leftDeleteOptionSettings = pageData.LeftDeleteOptionSettings ?? new DeleteOptionSettings();
             rightDeleteOptionSettings = pageData.RightDeleteOptionSettings ?? new DeleteOptionSettings();
             renameFileSettings = pageData.RenameFileSettings ?? new List<IRenameFileSettings>();
 
@@ -168,8 +168,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
 
         private void SetDefaultState(IAutomatedTransferSettings settings)
         {
-            TransferRule rule = settings.TransferRule;
-            switch (rule)
+            switch (settings.TransferRule)
             {
                 case TransferRule.LeftToRight:
                     leftToRightSyncCheckBox.Checked = true;
@@ -277,8 +276,8 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             }
             leftToRightSyncCheckBox.Text = string.Format("{0} {1} {2} {3} {4}", Strings.Transfer2, Strings.FilesFrom, leftName, Strings.To1, rightName);
             rightToLeftSyncCheckBox.Text = string.Format("{0} {1} {2} {3} {4}", Strings.Transfer3, Strings.FilesFrom, rightName, Strings.To1, leftName);
-            RefreshTransferAndDeleteText();
-            RefreshTransferAndDeleteText2();
+            RefreshLeftTransferAndDeleteText();
+            RefreshRightTransferAndDeleteText();
             synchronizeCheckBox.Text = string.Format("{0} {1} {2} {3}", Strings.Synchronize2, leftName, Strings.And, rightName);
             deleteFilesFromLeftCheckBox.Text = string.Format("{0} {1} {2} {3}", Strings.DeleteFilesFrom, leftName, Strings.IfNotPresentIn, rightName);
             deleteFilesFromRightCheckBox.Text = string.Format("{0} {1} {2} {3} {4}", Strings.Delete2, Strings.FilesFrom, rightName, Strings.IfNotPresentIn, leftName);
@@ -299,7 +298,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
         }
 
         /// <summary>
-        /// A null or unrecognised settings object falls through to GetIfPcString and throws a
+        /// A null or unrecognised settings object falls through to GetFtpString and throws a
         /// NullReferenceException on FtpConnectionSettings. Callers must check both client settings
         /// first.
         /// </summary>
@@ -311,7 +310,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             if (mobile != null) return GetMobileString(mobile);
             var remote = c as RemotePcClientSettings;
             if (remote != null) return GetPcString(remote);
-            return GetIfPcString(c as IFtpClientSettings);
+            return GetFtpString(c as IFtpClientSettings);
         }
 
         private static string GetLocalString(IClientSettings c)
@@ -329,7 +328,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             return string.Format(Strings.ClientDeviceFrom, Strings.Remote + Strings.Space + Strings.ThisPCIncludingAllLogicalDrives, c.ClientName, c.CurrentWorkingDirectory);
         }
 
-        private static string GetIfPcString(IFtpClientSettings c)
+        private static string GetFtpString(IFtpClientSettings c)
         {
             // Shows the protocol enum member's name in upper case. For example, a member named Ftp
             // shows as FTP.
@@ -337,7 +336,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             return string.Format(Strings.ClientDeviceFrom, protocol, c.ClientName, c.CurrentWorkingDirectory);
         }
 
-        private void RefreshTransferAndDeleteText()
+        private void RefreshLeftTransferAndDeleteText()
         {
             leftFilesFromLabel.Text = string.Format("{0} {1}", Strings.FilesFrom, GetSelectedClientSettingsName(LeftClientSettings));
             leftMoveToLabel.Text = IsMoveSelected(leftActionAfterTransferComboBox)
@@ -361,36 +360,31 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
         /// </summary>
         private string GetMoveLocationDescription(IClientSettings c, string moveLocation)
         {
-            string description = string.Empty;
             var local = c as LocalClientSettings;
             if (local != null)
             {
-                description = string.Format(Strings.TheFolderFrom, Strings.ThisPCIncludingAllLogicalDrives, moveLocation);
-                return description;
+                return string.Format(Strings.TheFolderFrom, Strings.ThisPCIncludingAllLogicalDrives, moveLocation);
             }
             var mobile = c as MobileClientSettings;
             if (mobile != null)
             {
-                description = string.Format(Strings.ClientDeviceFrom, Strings.Device, mobile.ClientName, moveLocation);
-                return description;
+                return string.Format(Strings.ClientDeviceFrom, Strings.Device, mobile.ClientName, moveLocation);
             }
             var remote = c as RemotePcClientSettings;
             if (remote != null)
             {
-                description = string.Format(Strings.ClientDeviceFrom, Strings.Remote + Strings.Space + Strings.ThisPCIncludingAllLogicalDrives, remote.ClientName, moveLocation);
-                return description;
+                return string.Format(Strings.ClientDeviceFrom, Strings.Remote + Strings.Space + Strings.ThisPCIncludingAllLogicalDrives, remote.ClientName, moveLocation);
             }
             IFtpClientSettings ftp = c as IFtpClientSettings;
             if (ftp != null)
             {
                 string protocol = ftp.FtpConnectionSettings.Protocol.ToString().ToUpper();
-                description = string.Format(Strings.ClientDeviceFrom, protocol, ftp.ClientName, moveLocation);
-                return description;
+                return string.Format(Strings.ClientDeviceFrom, protocol, ftp.ClientName, moveLocation);
             }
-            return description;
+            return string.Empty;
         }
 
-        private void RefreshTransferAndDeleteText2()
+        private void RefreshRightTransferAndDeleteText()
         {
             rightFilesFromLabel.Text = string.Format("{0} {1}", Strings.FilesFrom, GetSelectedClientSettingsName(RightClientSettings));
             rightMoveToLabel.Text = IsMoveSelected(rightActionAfterTransferComboBox)
@@ -485,9 +479,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
                 deleteFilesFromLeftCheckBox.Checked = deleteFilesFromLeftCheckBox.Enabled = false;
                 deleteFilesFromRightCheckBox.Checked = deleteFilesFromRightCheckBox.Enabled = false;
                 leftActionAfterTransferComboBox.Enabled = true;
-                Button btn = btnDelLeft;
-                string txt = IsMoveSelected(leftActionAfterTransferComboBox) ? Strings.Location1 : Strings.Configure;
-                btn.Text = txt;
+                btnDelLeft.Text = IsMoveSelected(leftActionAfterTransferComboBox) ? Strings.Location1 : Strings.Configure;
                 btnDelLeft.Visible = true;
                 return;
             }
@@ -525,11 +517,9 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             // null. The labels are rebuilt in OnPageShown instead.
             if (LeftClientSettings != null)
             {
-                RefreshTransferAndDeleteText();
+                RefreshLeftTransferAndDeleteText();
             }
-            Button btn = btnDelLeft;
-            string txt = IsMoveSelected(leftActionAfterTransferComboBox) ? Strings.Location1 : Strings.Configure;
-            btn.Text = txt;
+            btnDelLeft.Text = IsMoveSelected(leftActionAfterTransferComboBox) ? Strings.Location1 : Strings.Configure;
             btnDelLeft.Visible = true;
         }
 
@@ -581,9 +571,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
                 deleteFilesFromRightCheckBox.Enabled = deleteFilesFromRightCheckBox.Checked = false;
                 deleteFilesFromLeftCheckBox.Enabled = deleteFilesFromLeftCheckBox.Checked = false;
                 rightActionAfterTransferComboBox.Enabled = true;
-                Button btn = btnDelRight;
-                string txt = IsMoveSelected(rightActionAfterTransferComboBox) ? Strings.Location1 : Strings.Configure;
-                btn.Text = txt;
+                btnDelRight.Text = IsMoveSelected(rightActionAfterTransferComboBox) ? Strings.Location1 : Strings.Configure;
                 btnDelRight.Visible = true;
                 return;
             }
@@ -607,30 +595,27 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             }
             if (RightClientSettings != null)
             {
-                RefreshTransferAndDeleteText2();
+                RefreshRightTransferAndDeleteText();
             }
-            Button btn = btnDelRight;
-            string txt = IsMoveSelected(rightActionAfterTransferComboBox) ? Strings.Location1 : Strings.Configure;
-            btn.Text = txt;
+            btnDelRight.Text = IsMoveSelected(rightActionAfterTransferComboBox) ? Strings.Location1 : Strings.Configure;
             btnDelRight.Visible = true;
         }
 
         /// <summary>
-        /// Wired to btnDelLeft.Click. Opens the move-location dialog or the delete-options dialog,
-        /// depending on the left combo.
+        /// Opens the move-location dialog or the delete-options dialog, depending on the left combo.
         /// </summary>
-        private void ActionAfterTransferComboBoxChanged(object sender, EventArgs e)
+        private void btnDelLeft_Click(object sender, EventArgs e)
         {
             if (IsMoveSelected(leftActionAfterTransferComboBox))
             {
-                ShowConfigureMoveLocationDialog();
+                ShowLeftMoveLocationDialog();
                 return;
             }
 
-            ShowConfigureDeleteOptionsDialog();
+            ShowLeftDeleteOptionsDialog();
         }
 
-        private void ShowConfigureMoveLocationDialog()
+        private void ShowLeftMoveLocationDialog()
         {
             if (IsErrorShownFor(btnDelLeft))
             {
@@ -648,31 +633,31 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             }
         }
 
-        private void ShowConfigureDeleteOptionsDialog()
+        private void ShowLeftDeleteOptionsDialog()
         {
-            ConfigureDeleteOptionsDialog dialog = new ConfigureDeleteOptionsDialog(deleteOptionSettings);
+            ConfigureDeleteOptionsDialog dialog = new ConfigureDeleteOptionsDialog(leftDeleteOptionSettings);
             UiServices.SetParent(dialog, ParentForm);
             dialog.ShowDialog();
             // The dialog's DialogResult is a nullable bool. Null, meaning closed without a result,
             // is treated like cancel, and the old settings are kept.
             if (dialog.DialogResult ?? false)
             {
-                deleteOptionSettings = dialog.GetDeleteOptionSettings();
+                leftDeleteOptionSettings = dialog.GetDeleteOptionSettings();
             }
         }
 
-        private void ActionAfterTransferComboBoxChanged2(object sender, EventArgs e)
+        private void btnDelRight_Click(object sender, EventArgs e)
         {
             if (IsMoveSelected(rightActionAfterTransferComboBox))
             {
-                ShowConfigureMoveLocationDialog2();
+                ShowRightMoveLocationDialog();
                 return;
             }
 
-            ShowConfigureDeleteOptionsDialog2();
+            ShowRightDeleteOptionsDialog();
         }
 
-        private void ShowConfigureMoveLocationDialog2()
+        private void ShowRightMoveLocationDialog()
         {
             if (IsErrorShownFor(btnDelRight))
             {
@@ -690,7 +675,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             }
         }
 
-        private void ShowConfigureDeleteOptionsDialog2()
+        private void ShowRightDeleteOptionsDialog()
         {
             ConfigureDeleteOptionsDialog dialog = new ConfigureDeleteOptionsDialog(rightDeleteOptionSettings);
             UiServices.SetParent(dialog, ParentForm);
@@ -811,8 +796,8 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
         private void SubscribeToScheduleOverviewDialogEvents(ScheduleOverviewDialog dialog)
         {
             dialog.ShowPurchaseReminderRequested += PurchaseReminderForm_ShowPurchaseReminderRequested;
-            dialog.DeleteScheduleRequested += PurchaseReminderForm_DeleteScheduleRequested;
-            dialog.EnableDisableScheduleRequested += PurchaseReminderForm_EnableDisableScheduleRequested;
+            dialog.DeleteScheduleRequested += dialog_DeleteScheduleRequested;
+            dialog.EnableDisableScheduleRequested += dialog_EnableDisableScheduleRequested;
             dialog.DeleteActionsToPerformRequested += dialog_DeleteActionsToPerformRequested;
         }
         
@@ -821,12 +806,12 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             this.OnShowPurchaseReminderRequested();
         }
 
-        private void PurchaseReminderForm_DeleteScheduleRequested(object sender, DeleteScheduleEventArgs e)
+        private void dialog_DeleteScheduleRequested(object sender, DeleteScheduleEventArgs e)
         {
             this.OnDeleteScheduleRequested(e);
         }
 
-        private void PurchaseReminderForm_EnableDisableScheduleRequested(object sender, EnableDisableScheduleEventArgs e)
+        private void dialog_EnableDisableScheduleRequested(object sender, EnableDisableScheduleEventArgs e)
         {
             this.OnEnableDisableScheduleRequested(e);
         }
@@ -847,8 +832,8 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
         private void UnsubscribeFromScheduleOverviewDialogEvents(ScheduleOverviewDialog dialog)
         {
             dialog.ShowPurchaseReminderRequested -= PurchaseReminderForm_ShowPurchaseReminderRequested;
-            dialog.DeleteScheduleRequested -= PurchaseReminderForm_DeleteScheduleRequested;
-            dialog.EnableDisableScheduleRequested -= PurchaseReminderForm_EnableDisableScheduleRequested;
+            dialog.DeleteScheduleRequested -= dialog_DeleteScheduleRequested;
+            dialog.EnableDisableScheduleRequested -= dialog_EnableDisableScheduleRequested;
             dialog.DeleteActionsToPerformRequested -= dialog_DeleteActionsToPerformRequested;
         }
 
@@ -980,7 +965,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             result.IsToSaveTransferReport = IsToSaveTransferReport;
             result.FileConflictResolution = fileConflictResolutionComboBox.SelectedConflictResolution;
             result.TransferReportSettings = transferReportSettings;
-            result.LeftDeleteOptionSettings = deleteOptionSettings;
+            result.LeftDeleteOptionSettings = leftDeleteOptionSettings;
             result.RightDeleteOptionSettings = rightDeleteOptionSettings;
             result.AutomatedTransferSettings = GetAutomatedTransferSettings();
             result.Schedules = schedules;
@@ -1112,7 +1097,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             }
         }
 
-        private void btnApplyRules_CheckedChanged(object sender, EventArgs e)
+        private void cbRenameFileAfterTransfer_CheckedChanged(object sender, EventArgs e)
         {
             bool appliedRules = cbRenameFileAfterTransfer.Checked;
             btnRenameFile.Enabled = appliedRules;
@@ -1206,7 +1191,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             resources.ApplyResources(this.btnDelRight, "btnDelRight");
             this.btnDelRight.Name = "btnDelRight";
             this.btnDelRight.UseVisualStyleBackColor = true;
-            this.btnDelRight.Click += new System.EventHandler(this.ActionAfterTransferComboBoxChanged2);
+            this.btnDelRight.Click += new System.EventHandler(this.btnDelRight_Click);
             // 
             // btnShowTransferReportSetting
             // 
@@ -1234,7 +1219,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             resources.ApplyResources(this.btnDelLeft, "btnDelLeft");
             this.btnDelLeft.Name = "btnDelLeft";
             this.btnDelLeft.UseVisualStyleBackColor = true;
-            this.btnDelLeft.Click += new System.EventHandler(this.ActionAfterTransferComboBoxChanged);
+            this.btnDelLeft.Click += new System.EventHandler(this.btnDelLeft_Click);
             // 
             // lblSelectedFilter
             // 
@@ -1408,7 +1393,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             resources.ApplyResources(this.cbRenameFileAfterTransfer, "cbRenameFileAfterTransfer");
             this.cbRenameFileAfterTransfer.Name = "cbRenameFileAfterTransfer";
             this.cbRenameFileAfterTransfer.UseVisualStyleBackColor = true;
-            this.cbRenameFileAfterTransfer.CheckedChanged += new System.EventHandler(this.btnApplyRules_CheckedChanged);
+            this.cbRenameFileAfterTransfer.CheckedChanged += new System.EventHandler(this.cbRenameFileAfterTransfer_CheckedChanged);
             // 
             // btnRenameFile
             // 
