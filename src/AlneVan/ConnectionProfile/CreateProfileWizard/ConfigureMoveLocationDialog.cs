@@ -147,11 +147,11 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
 
         private IFtpClient GetFtpClient()
         {
-            var ftpClient = _client as IFtpClientSettings;
-            if (ftpClient != null)
+            var ftp = _client as IFtpClientSettings;
+            if (ftp != null)
             {
                 IFtpClient client = FtpClientFactory.Instance.CreateClient(
-                    ComponentFactory.Instance, ftpClient.FtpConnectionSettings);
+                    ComponentFactory.Instance, ftp.FtpConnectionSettings);
 
 			    // SFTP has no active or passive mode, so passive mode is only set on other
 			    // clients, and only when their settings ask for it.
@@ -175,12 +175,11 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
 
         private IFtpClient GetMobileClient()
         {
-            var ftpClient = _client as MobileClientSettings;
-            if (ftpClient != null)
+            var mobile = _client as MobileClientSettings;
+            if (mobile != null)
             {
-                IFtpClient client = FtpClientFactory.Instance.CreateClient(
-                    ComponentFactory.Instance, ftpClient.FtpConnectionSettings);
-                return client;
+                return FtpClientFactory.Instance.CreateClient(
+                    ComponentFactory.Instance, mobile.FtpConnectionSettings);
 			}
             return null;
         }
@@ -199,9 +198,8 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             var remote = _client as RemotePcClientSettings;
             if (remote != null)
             {
-                IFtpClient client = FtpClientFactory.Instance.CreateClient(
+                return FtpClientFactory.Instance.CreateClient(
                     ComponentFactory.Instance, remote.FtpConnectionSettings);
-                return client;
             }
             return null;
         }

@@ -156,7 +156,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             this.chkBoxNorFilesForSchedule.CheckState = System.Windows.Forms.CheckState.Checked;
             this.chkBoxNorFilesForSchedule.Name = "chkBoxNorFilesForSchedule";
             this.chkBoxNorFilesForSchedule.UseVisualStyleBackColor = true;
-            this.chkBoxNorFilesForSchedule.CheckedChanged += new System.EventHandler(this.chkBoxNoNewFilesForTransfer_CheckedChanged);
+            this.chkBoxNorFilesForSchedule.CheckedChanged += new System.EventHandler(this.chkBoxNorFilesForSchedule_CheckedChanged);
             // 
             // lblOnFailed
             // 

@@ -61,8 +61,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
             this.chkBoxEnableSaveReport.Checked = newReportSettings.IsToSaveReportOnTransferCompleted;
             this.chkBoxTransferFilesNoFile.Checked = newReportSettings.IsToSaveReportWhenNoFilesToTransfer;
             this.chkBoxFailedToStartScheduled.Checked = newReportSettings.IsToSaveReportWhenTransferFailedToStart;
-            // chkBoxNorFilesForSchedule holds the manually-stopped option, and its handler is
-            // chkBoxNoNewFilesForTransfer_CheckedChanged.
+            // chkBoxNorFilesForSchedule holds the manually-stopped option.
             this.chkBoxNorFilesForSchedule.Checked = newReportSettings.IsToSaveReportWhenTransferManuallyStopped;
 
             // The two radio groups are decoded here. GetSaveReportAction never returns
@@ -368,7 +367,7 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void chkBoxNoNewFilesForTransfer_CheckedChanged(object sender, EventArgs e)
+        private void chkBoxNorFilesForSchedule_CheckedChanged(object sender, EventArgs e)
         {
             EnableBntOnChanged();
         }
