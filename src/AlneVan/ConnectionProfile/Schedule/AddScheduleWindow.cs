@@ -193,7 +193,7 @@ namespace AlneVan.ConnectionProfile.Schedule
             }
 
             _errorProvider.SetError(PasswordTbx, Strings.PleaseEnterValidPassword);
-            ((UIElement)PasswordTbx).Focus();
+            PasswordTbx.Focus();
             PasswordTbx.SelectAll();
 
             return false;

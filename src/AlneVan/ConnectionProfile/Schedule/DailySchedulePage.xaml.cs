@@ -36,7 +36,7 @@ namespace AlneVan.ConnectionProfile.Schedule
             // by index, 0 for hours and 1 for minutes, which relies on this list having no days
             // entry.
             ExecutionIntervalCbo.RemoveDaysCboItem();
-            IntervalNud_ValueChanged();
+            SetDaysIntervalMaximum();
             SetDefaultExecutionInterval();
             // Applies the maximum for the initially selected execution unit.
             ExecutionIntervalCbo_OnSelectionChanged();
@@ -55,7 +55,7 @@ namespace AlneVan.ConnectionProfile.Schedule
             }
         }
 
-        private void IntervalNud_ValueChanged()
+        private void SetDaysIntervalMaximum()
         {
             // The day interval can span at most one year of the start date, e.g. 366 when the
             // start falls in 2024.
@@ -199,7 +199,7 @@ namespace AlneVan.ConnectionProfile.Schedule
             switch (IntervalCbo.SelectedItem)
             {
                 case IntervalType.Days:
-                    IntervalNud_ValueChanged();
+                    SetDaysIntervalMaximum();
                     return;
                 case IntervalType.Hours:
                     IntervalNud.Maximum = 23;
@@ -237,11 +237,11 @@ namespace AlneVan.ConnectionProfile.Schedule
         {
             // Out-of-range values roll the unit instead of clamping. Below Minimum moves to the
             // next smaller unit, and above Maximum moves to the next larger one.
-            if (IsUpperBoundReached()) SetIntervalTypeToHigher();
-            else if (IsLowerBoundReached()) SetIntervalTypeToLower();
+            if (IsBelowMinimum()) SetIntervalTypeToHigher();
+            else if (IsAboveMaximum()) SetIntervalTypeToLower();
         }
 
-        private bool IsUpperBoundReached()
+        private bool IsBelowMinimum()
         {
             return IntervalNud.Value < IntervalNud.Minimum;
         }
@@ -263,7 +263,7 @@ namespace AlneVan.ConnectionProfile.Schedule
             }
         }
 
-        private bool IsLowerBoundReached()
+        private bool IsAboveMaximum()
         {
             return IntervalNud.Value > IntervalNud.Maximum;
         }
@@ -291,19 +291,19 @@ namespace AlneVan.ConnectionProfile.Schedule
         public override ITransferSchedule GetSchedule()
         {
             var schedule = new WindowsTaskSchedule();
-            // GetTriggerType sets _scheduleType as a side effect, so it must run before the next
+            // GetTrigger sets _scheduleType as a side effect, so it must run before the next
             // line reads it.
-            schedule.Triggers.Add(GetTriggerType(IntervalCbo.SelectedItem));
+            schedule.Triggers.Add(GetTrigger(IntervalCbo.SelectedItem));
             schedule.ScheduleType = _scheduleType;
             return schedule;
         }
 
-        private Trigger GetTriggerType(IntervalType intervalType)
+        private Trigger GetTrigger(IntervalType intervalType)
         {
             switch (intervalType)
             {
                 case IntervalType.Days:
-                    return GetDayTrigger((int)IntervalNud.Value);
+                    return GetDayTrigger(IntervalNud.Value);
                 case IntervalType.Hours:
                     return GetHoursTrigger();
                 case IntervalType.Minutes:
@@ -337,7 +337,7 @@ namespace AlneVan.ConnectionProfile.Schedule
             hoursTrigger.RepetitionDuration = new TimeSpan(0, 23, 59, 50);
             // Stored in minutes, so 2 hours becomes 120. SetValuesOnUi divides by 60 to recover
             // it.
-            hoursTrigger.RepeatEveryNMinute = (int)IntervalNud.Value * 60;
+            hoursTrigger.RepeatEveryNMinute = IntervalNud.Value * 60;
             hoursTrigger.EnableRepeat = true;
             _scheduleType = ScheduleType.Hourly;
             hoursTrigger.EnableExecutionTimeLimit = IsChecked(ExecutionLimitCbx);
@@ -348,7 +348,7 @@ namespace AlneVan.ConnectionProfile.Schedule
         private Trigger GetMinutesTrigger()
         {
             var minutesTrigger = GetDayTrigger(1);
-            minutesTrigger.RepeatEveryNMinute = (int)IntervalNud.Value;
+            minutesTrigger.RepeatEveryNMinute = IntervalNud.Value;
             minutesTrigger.RepetitionDuration = new TimeSpan(0, 23, 59, 50);
             minutesTrigger.EnableRepeat = true;
             _scheduleType = ScheduleType.Minutes;
@@ -369,14 +369,14 @@ namespace AlneVan.ConnectionProfile.Schedule
 
         private void ExecutionIntervalNud_OnValueChanged(object sender, EventArgs e)
         {
-            if (IsExecutionUpperBoundReached())
+            if (IsExecutionBelowMinimum())
                 SetExecutionIntervalTypeToHigher();
 
-            else if (IsExecutionLowerBoundReached())
+            else if (IsExecutionAboveMaximum())
                 SetExecutionIntervalTypeToLower();
         }
 
-        private bool IsExecutionUpperBoundReached()
+        private bool IsExecutionBelowMinimum()
         {
             return ExecutionIntervalNud.Value < ExecutionIntervalNud.Minimum;
         }
@@ -389,7 +389,7 @@ namespace AlneVan.ConnectionProfile.Schedule
             // The selection change has already set Maximum to 59, so 0 hours becomes 59 minutes.
             ExecutionIntervalNud.Value = ExecutionIntervalNud.Maximum;
         }
-        private bool IsExecutionLowerBoundReached()
+        private bool IsExecutionAboveMaximum()
         {
             return ExecutionIntervalNud.Value > ExecutionIntervalNud.Maximum;
         }

@@ -60,7 +60,7 @@ namespace AlneVan.ConnectionProfile.Schedule
         {
             _errorProvider.ClearAll();
 
-            if (!AreInputsValid())
+            if (!AreInputsInvalid())
             {
                 return true;
             }
@@ -70,7 +70,7 @@ namespace AlneVan.ConnectionProfile.Schedule
             return false;
         }
 
-        private bool AreInputsValid()
+        private bool AreInputsInvalid()
         {
             // Returns true when the dates conflict: a date box is empty, or expiry is enabled and
             // the start is on or after the expiry, so equal dates are rejected.

@@ -34,8 +34,7 @@ namespace AlneVan.ConnectionProfile.Schedule
 
         private void AssignNudDefaultValue()
         {
-            var intervalType = this.IntervalCbo.SelectedItem;
-            switch (intervalType)
+            switch (this.IntervalCbo.SelectedItem)
             {
                 case IntervalType.Hours:
                     this.IntervalNud.Value = 23;
@@ -147,11 +146,11 @@ namespace AlneVan.ConnectionProfile.Schedule
         {
             if (this.NudValueOutOfAllowedRangeUnderMin())
             {
-                this.ChangeIntervalCboFromMinToHours();
+                this.ChangeIntervalCboFromHoursToMin();
             }
             else if (this.NudValueOutOfAllowedRangeOverMax())
             {
-                this.ChangeIntervalCboFromHoursToMin();
+                this.ChangeIntervalCboFromMinToHours();
             }
         }
 
@@ -160,10 +159,9 @@ namespace AlneVan.ConnectionProfile.Schedule
             return this.IntervalNud.Value < this.IntervalNud.Minimum;
         }
 
-        private void ChangeIntervalCboFromMinToHours()
+        private void ChangeIntervalCboFromHoursToMin()
         {
-            var selectedInterval = this.IntervalCbo.SelectedItem;
-            if (selectedInterval != IntervalType.Hours)
+            if (this.IntervalCbo.SelectedItem != IntervalType.Hours)
             {
                 return;
             }
@@ -178,10 +176,9 @@ namespace AlneVan.ConnectionProfile.Schedule
             return this.IntervalNud.Value > this.IntervalNud.Maximum;
         }
 
-        private void ChangeIntervalCboFromHoursToMin()
+        private void ChangeIntervalCboFromMinToHours()
         {
-            var selectedInterval = this.IntervalCbo.SelectedItem;
-            if (selectedInterval != IntervalType.Minutes)
+            if (this.IntervalCbo.SelectedItem != IntervalType.Minutes)
             {
                 return;
             }
@@ -197,9 +194,7 @@ namespace AlneVan.ConnectionProfile.Schedule
         /// </summary>
         private void IntervalCbo_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            var selectedInterval = this.IntervalCbo.SelectedItem;
-
-            switch (selectedInterval)
+            switch (this.IntervalCbo.SelectedItem)
             {
                 case IntervalType.Hours:
                     this.IntervalNud.Maximum = 23;
@@ -214,9 +209,7 @@ namespace AlneVan.ConnectionProfile.Schedule
 
         private void SetNudLimitForIntervalCbo()
         {
-            var selectedInterval = this.IntervalCbo.SelectedItem;
-
-            switch (selectedInterval)
+            switch (this.IntervalCbo.SelectedItem)
             {
                 case IntervalType.Hours:
                     this.IntervalNud.Maximum = 23;

@@ -240,7 +240,7 @@ namespace AlneVan.ConnectionProfile.Schedule
         private bool NumberOutOfRange(string inputedNumber)
         {
             string numberInTextbox = this.GetNumberInTextbox(inputedNumber);
-            int minNumberAllowed = this.IsActiveTextboxHour() ? 0 : 0;
+            int minNumberAllowed = 0;
             int maxNumberAllowed = this.IsActiveTextboxHour() ? 23 : 59;
 
             int input;
@@ -260,8 +260,8 @@ namespace AlneVan.ConnectionProfile.Schedule
         {
             var activeTbx = this.ActiveTextbox;
             // The selection is replaced first: "15" with "1" selected plus a typed "3" gives "35".
-            var newCharacter = activeTbx.Text.Remove(activeTbx.SelectionStart, activeTbx.SelectionLength);
-            return newCharacter.Insert(activeTbx.SelectionStart, inputedNumber);
+            var textWithoutSelection = activeTbx.Text.Remove(activeTbx.SelectionStart, activeTbx.SelectionLength);
+            return textWithoutSelection.Insert(activeTbx.SelectionStart, inputedNumber);
         }
 
         private bool IsActiveTextboxHour()

@@ -50,7 +50,7 @@ namespace AlneVan.ConnectionProfile.Schedule
         {
             get
             {
-                Weekdays days = 0;
+                Weekdays days = Weekdays.None;
                 for (var i = 0; i < Days.Length; i++)
                 {
                     if (_checkBoxes[i].IsChecked == true)

@@ -81,8 +81,8 @@ namespace AlneVan.ConnectionProfile.Schedule {
         /// Throws InvalidCastException unless the schedule is a WindowsTaskSchedule whose first
         /// trigger is Weekly, and InvalidOperationException if Triggers is empty.
         /// </summary>
-        static Weekly GetWeeklyTrigger(ITransferSchedule c) {
-            var schedule = (WindowsTaskSchedule)c;
+        static Weekly GetWeeklyTrigger(ITransferSchedule transferSchedule) {
+            var schedule = (WindowsTaskSchedule)transferSchedule;
             return (Weekly)schedule.Triggers.First();
         }
 
@@ -153,7 +153,7 @@ namespace AlneVan.ConnectionProfile.Schedule {
         }
 
         bool IsAnyWeekDaySelected() {
-            return WeekDayCheckList.SelectedDays != 0;
+            return WeekDayCheckList.SelectedDays != Weekdays.None;
         }
 
         bool IsRepeatCheckboxChecked() {
@@ -242,13 +242,13 @@ namespace AlneVan.ConnectionProfile.Schedule {
 
                     // The zero member is skipped, since HasFlag of zero is always true and
                     // DayOfWeek maps it to today, so every day would match.
-                    foreach (var weekDay in Enum.GetValues(typeof(Weekdays)).Cast<Weekdays>().Where(c => c != 0).Where(weekDay => tempDateTime.DayOfWeek == DayOfWeek(weekDay) && WeekDayCheckList.SelectedDays.HasFlag(weekDay))) {
+                    foreach (var weekDay in Enum.GetValues(typeof(Weekdays)).Cast<Weekdays>().Where(c => c != Weekdays.None).Where(weekDay => tempDateTime.DayOfWeek == DayOfWeek(weekDay) && WeekDayCheckList.SelectedDays.HasFlag(weekDay))) {
                         // Today is passed over when it is the single selected weekday and the start
                         // time is earlier than one minute from now, so today's run would already be
                         // missed; the same weekday a week on is tried instead. Times are compared to
                         // the minute, e.g. start 14:05 against now 14:05:30 plus one minute, which is
                         // 14:06.
-                        if (tempDateTime.Date == DateTime.Now.Date && (this.WeekDayCheckList.SelectedDays & ~weekDay) == 0 && GetTimeOnly(StartDtp.DateTime) < GetTimeOnly(DateTime.Now.AddMinutes(1)))
+                        if (tempDateTime.Date == DateTime.Now.Date && (this.WeekDayCheckList.SelectedDays & ~weekDay) == Weekdays.None && GetTimeOnly(StartDtp.DateTime) < GetTimeOnly(DateTime.Now.AddMinutes(1)))
                             break;
 
                         // A matching day counts only if it is on or after the original start date
@@ -461,7 +461,7 @@ namespace AlneVan.ConnectionProfile.Schedule {
 
         void ExecutionIntervalNud_OnLessThanMinimumValue() {
             // Only hours roll down to minutes; minute values below the minimum are left unchanged.
-            if ((IntervalType)ExecutionIntervalCbo.SelectedItem != IntervalType.Hour) return;
+            if (ExecutionIntervalCbo.SelectedItem != IntervalType.Hour) return;
 
             ExecutionIntervalCbo.SelectedItem = IntervalType.Minute;
             ExecutionIntervalNud.Value = ExecutionIntervalNud.Maximum;
@@ -472,7 +472,7 @@ namespace AlneVan.ConnectionProfile.Schedule {
         }
 
         void ExecutionIntervalNud_OnLargerThanMaximumValue() {
-            if ((IntervalType)ExecutionIntervalCbo.SelectedItem != IntervalType.Minute) return;
+            if (ExecutionIntervalCbo.SelectedItem != IntervalType.Minute) return;
             ExecutionIntervalCbo.SelectedItem = IntervalType.Hour;
             // 60 minutes becomes 1 hour.
             ExecutionIntervalNud.Value = 1;
