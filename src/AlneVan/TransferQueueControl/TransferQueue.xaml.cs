@@ -55,12 +55,12 @@ namespace AlneVan.TransferQueueControl
         public event EventHandler EnableChangeDriveRequested;
         private readonly object _thisLock = new object();
         private readonly AutoResetEvent _mutexEvent = new AutoResetEvent(true);
-        private readonly AutoResetEvent _mutexEvent2 = new AutoResetEvent(true);
+        private readonly AutoResetEvent _dialogWaitEvent = new AutoResetEvent(true);
         private FileConflictResolution _conflictResolutionForAll;
         private FolderConflictResolution _folderConflictResolutionForAll;
         private bool _isConflictResolutionForAllEnabled;
         private bool _isFolderConflictResolutionForAllEnabled;
-        private TimeSpan _time = TimeSpan.Zero;
+        private TimeSpan _waitedTime = TimeSpan.Zero;
         private bool _isMainWindowVisibile;
         private static bool _isConflictDlgDisplayed;
         /// <summary>
@@ -109,7 +109,7 @@ namespace AlneVan.TransferQueueControl
             {
                 _totalItems = value;
                 StartBtn.IsEnabled = !(_totalItems == 0);
-                FirePropertyChanged("TotalItems");
+                FirePropertyChanged(TotalItemsProperty);
             }
         }
 
@@ -123,7 +123,7 @@ namespace AlneVan.TransferQueueControl
             private set
             {
                 _transferStatusMessage = value;
-                FirePropertyChanged("TransferStatus");
+                FirePropertyChanged(TransferStatusProperty);
             }
         }
 
@@ -304,9 +304,7 @@ namespace AlneVan.TransferQueueControl
                     // the current run.
                     if (IsTransferInProgress())
                         request.State = TransferRequestState.Waiting;
-                    bool isDuplicateRequest = IsDuplicate(request);
-
-                    if (isDuplicateRequest)
+                    if (IsDuplicate(request))
                     {
                         // A duplicate has the same source name, source directory, destination
                         // directory and type. An unfinished duplicate is removed and the new
@@ -357,8 +355,7 @@ namespace AlneVan.TransferQueueControl
 
         private TransferRequestEx GetDuplicateRequest(TransferRequestEx newTransferRequest)
         {
-            TransferRequestEx duplicateRequest = Volatile.Read(ref TransferRequests).FirstOrDefault(request => (request.SourceItemName == newTransferRequest.SourceItemName && request.SourceDirPath == newTransferRequest.SourceDirPath && request.DestinationDirPath == newTransferRequest.DestinationDirPath && request.Type == newTransferRequest.Type));
-            return duplicateRequest;
+            return Volatile.Read(ref TransferRequests).FirstOrDefault(request => (request.SourceItemName == newTransferRequest.SourceItemName && request.SourceDirPath == newTransferRequest.SourceDirPath && request.DestinationDirPath == newTransferRequest.DestinationDirPath && request.Type == newTransferRequest.Type));
         }
 
         private void SelectItem(ITransferRequest itemToSelect)
@@ -440,8 +437,8 @@ namespace AlneVan.TransferQueueControl
 
         private void UpdateRequestStatus()
         {
-            foreach (var queue in Volatile.Read(ref TransferRequests).Where(queue => queue.State == TransferRequestState.Stopped))
-                queue.State = TransferRequestState.Waiting;
+            foreach (var request in Volatile.Read(ref TransferRequests).Where(request => request.State == TransferRequestState.Stopped))
+                request.State = TransferRequestState.Waiting;
         }
 
         /// <summary>
@@ -575,38 +572,38 @@ namespace AlneVan.TransferQueueControl
         {
             RemoveSelectedRequests();
             UpdateTotalItemsCount();
-            ResetStateOfTransferBtnIfNeeded();
+            ResetConflictResolutionForAllIfQueueEmpty();
         }
 
         /// <summary>
-        /// The selection is ordered by ascending index. selectedFirstIndex ends up as the position
+        /// The selection is ordered by ascending index. lastRemovedIndex ends up as the position
         /// of the last selected item after the earlier ones are gone. Example: with five items and
         /// indices 1 and 3 selected, item 1 is removed, old item 3 is found at index 2 and removed,
         /// and the item now at index 2 (old index 4) gets selected.
         /// </summary>
         private void RemoveSelectedRequests()
         {
-            var removedCompletedTransfers = new List<String>();
+            var removedRunningTransfers = new List<String>();
             var requestsToRemove = GetSelectedRequests();
-            var selectedFirstIndex = 0;
+            var lastRemovedIndex = 0;
             foreach (var request in requestsToRemove)
             {
-                selectedFirstIndex = Volatile.Read(ref TransferRequests).IndexOf(request);
+                lastRemovedIndex = Volatile.Read(ref TransferRequests).IndexOf(request);
 
                 // Current file names of running requests are sent to the helper as a JSON array.
                 // With none running, the array is empty.
                 if (request.State == TransferRequestState.Running)
-                    removedCompletedTransfers.Add(request.CurrentTransferringFileName);
+                    removedRunningTransfers.Add(request.CurrentTransferringFileName);
 
                 Volatile.Read(ref TransferRequests).Remove(request);
                 request.Dispose();
             }
-            string removedCommTransfers = JsonConvert.SerializeObject(removedCompletedTransfers);
+            string removedCommTransfers = JsonConvert.SerializeObject(removedRunningTransfers);
             if(TransferHelper!=null)
             {
                 TransferHelper.SendTransferRemovedCommand(removedCommTransfers);
             }
-            ScrollSelectedItemsInAscendingOrder(selectedFirstIndex);
+            ScrollSelectedItemsInAscendingOrder(lastRemovedIndex);
 
             if (Volatile.Read(ref TransferRequests).Count <= 0)
             {
@@ -664,7 +661,7 @@ namespace AlneVan.TransferQueueControl
         /// <summary>
         /// The "for all" conflict choices are forgotten only when the queue is empty.
         /// </summary>
-        private void ResetStateOfTransferBtnIfNeeded()
+        private void ResetConflictResolutionForAllIfQueueEmpty()
         {
             if (Volatile.Read(ref TransferRequests).Any())
                 return;
@@ -857,7 +854,7 @@ namespace AlneVan.TransferQueueControl
         public void OnTransferCompleted()
         {
             Status = TransferQueueStatus.Stopped;
-            ResetStateOfTransferBtnIfNeeded();
+            ResetConflictResolutionForAllIfQueueEmpty();
             if (_isDisposing) return;
             UpdateTransferStatusMessage();
             FireTransferCompleted();
@@ -893,7 +890,7 @@ namespace AlneVan.TransferQueueControl
 
         /// <summary>
         /// Entry point for a file conflict raised by a transfer thread. While a conflict dialog is
-        /// already open, the caller waits its turn on _mutexEvent2 instead of opening a second
+        /// already open, the caller waits its turn on _dialogWaitEvent instead of opening a second
         /// dialog. When its turn comes, it uses any "do this for all" choice made in the meantime.
         /// Otherwise it blinks the tab and main window and waits for this control to become
         /// visible.
@@ -904,7 +901,7 @@ namespace AlneVan.TransferQueueControl
             {
                 try
                 {
-                    _mutexEvent2.WaitOne();
+                    _dialogWaitEvent.WaitOne();
                     if (_isConflictResolutionForAllEnabled)
                     {
                         e.ActionToPerform = _conflictResolutionForAll;
@@ -930,7 +927,7 @@ namespace AlneVan.TransferQueueControl
                     // Runs on every path, including the early returns. It stops the tab blinking
                     // and lets the next waiting thread through.
                     FlipTabItemBlink(false);
-                    _mutexEvent2.Set();
+                    _dialogWaitEvent.Set();
                 }
             }
             ResolveFileConflict(e);
@@ -960,7 +957,7 @@ namespace AlneVan.TransferQueueControl
                 BlinkMainWindow();
                 FocusForTransfer();
 
-                var dialog = new ConfirmFileReplaceDialog(e, _time);
+                var dialog = new ConfirmFileReplaceDialog(e, _waitedTime);
                 dialog.Owner = Application.Current.MainWindow;
                 dialog.ShowInTaskbar = false;
 
@@ -970,7 +967,7 @@ namespace AlneVan.TransferQueueControl
                 e.ActionToPerform = dialog.ShowDialog();
                 _isConflictDlgDisplayed = false;
 
-                // The choice is kept until ResetStateOfTransferBtnIfNeeded finds the queue empty.
+                // The choice is kept until ResetConflictResolutionForAllIfQueueEmpty finds the queue empty.
                 // It therefore carries across Stop and Start of a non-empty queue.
                 if (dialog.DoThisForAllConflicts)
                 {
@@ -1036,23 +1033,23 @@ namespace AlneVan.TransferQueueControl
         }
         /// <summary>
         /// Polls IsVisible once a second on the calling thread. The loop exits when the control
-        /// becomes visible, when disposal starts, or once _time exceeds four minutes, which is
-        /// after 241 one-second sleeps. _time holds the elapsed wait and is passed to the conflict
+        /// becomes visible, when disposal starts, or once _waitedTime exceeds four minutes, which is
+        /// after 241 one-second sleeps. _waitedTime holds the elapsed wait and is passed to the conflict
         /// dialogs.
         /// </summary>
         private void WaitUntilMainWindowIsVisible()
         {
             TimeSpan maxDelay = TimeSpan.FromMinutes(4);
-            _time = TimeSpan.Zero;
+            _waitedTime = TimeSpan.Zero;
             while (!IsVisible)
             {
-                if (_time > maxDelay || _isDisposing)
+                if (_waitedTime > maxDelay || _isDisposing)
                 {
                     _isMainWindowVisibile = false;
                     return;
                 }
                 Thread.Sleep(1000);
-                _time = _time.Add(TimeSpan.FromSeconds(1));
+                _waitedTime = _waitedTime.Add(TimeSpan.FromSeconds(1));
             }
             _isMainWindowVisibile = true;
         }
@@ -1067,7 +1064,7 @@ namespace AlneVan.TransferQueueControl
             {
                 try
                 {
-                    _mutexEvent2.WaitOne();
+                    _dialogWaitEvent.WaitOne();
                     if (_isFolderConflictResolutionForAllEnabled)
                     {
                         e.ActionToPerform = _folderConflictResolutionForAll;
@@ -1087,7 +1084,7 @@ namespace AlneVan.TransferQueueControl
                 finally
                 {
                     FlipTabItemBlink(false);
-                    _mutexEvent2.Set();
+                    _dialogWaitEvent.Set();
                 }
             }
             ResolveDirConflict(e);
@@ -1115,7 +1112,7 @@ namespace AlneVan.TransferQueueControl
                 ShowMainWindowIfItIsMinimized();
                 NativeMethods.FlashWindow(Application.Current.MainWindow, uint.MaxValue);
                 FocusForTransfer();
-                var dialog = new ConfirmFolderReplaceDialog(e.SrcFolderDetails, e.DestFolderDetails, _time);
+                var dialog = new ConfirmFolderReplaceDialog(e.SrcFolderDetails, e.DestFolderDetails, _waitedTime);
                 dialog.Owner = Application.Current.MainWindow;
                 dialog.ShowInTaskbar = false;
 
@@ -1185,7 +1182,7 @@ namespace AlneVan.TransferQueueControl
 
             RemoveSelectedRequests();
             UpdateTotalItemsCount();
-            ResetStateOfTransferBtnIfNeeded();
+            ResetConflictResolutionForAllIfQueueEmpty();
         }
         
     }  
