@@ -27,7 +27,7 @@ namespace ActionHeaders
         {
             // When m_UseTitle is false the link opens in a new window; otherwise no target
             // attribute is written.
-            string title = m_UseTitle ? string.Empty : "target='_blank' ";
+            string targetAttribute = m_UseTitle ? string.Empty : "target='_blank' ";
 
 
             // {1} is the underscored id, used as both the anchor name and the action value; {2} is
@@ -35,7 +35,7 @@ namespace ActionHeaders
             return string.Format(
                 CultureInfo.CurrentCulture,
                 @"<a name='{1}'></a><a {0}style='text-decoration:none;' href=""/help-action-summary-detail.html?action={1}&subaction={2}"">",
-                title,
+                targetAttribute,
                 m_ActionGroup.ToHtmlId(),
                 m_ActionGroup
                 );

@@ -39,7 +39,7 @@ namespace AlneVan.TransferTabControl
 
         private void AssignEventHadlers()
         {
-            _autoTransfer.StatusChanged += UnparentedTransferStatusChanged;
+            _autoTransfer.StatusChanged += AutoTransferStatusChanged;
             _autoTransfer.TurnOffComputerRequested += ProcessTurnOffComputerRequested;
             _autoTransfer.CloseApplicationRequested += ProcessCloseApplicationRequested;
             _autoTransfer.ShowFtpServerSettingsPage += ProcessShowFtpSettingsPage;
@@ -89,12 +89,12 @@ namespace AlneVan.TransferTabControl
         /// dispatcher. Band and tooltip are queued again inside, so StatusChanged subscribers run
         /// before the tab shows the new state.
         /// </summary>
-        private void UnparentedTransferStatusChanged(object sender, AutomatedTransferStatusChangedEventArgs e)
+        private void AutoTransferStatusChanged(object sender, AutomatedTransferStatusChangedEventArgs e)
         {
             if (Dispatcher.CheckAccess())
             {
-                ProcessStatusChanged(e);
-                UpdateStatusBand(e.Status);
+                UpdateStatusBandType(e);
+                UpdateStatusToolTip(e.Status);
 
                 OnStatusChanged(e);
             }
@@ -102,15 +102,15 @@ namespace AlneVan.TransferTabControl
             {
                 Dispatcher.BeginInvoke((Action) (() =>
                     {
-                        ProcessStatusChanged(e);
-                        UpdateStatusBand(e.Status);
+                        UpdateStatusBandType(e);
+                        UpdateStatusToolTip(e.Status);
 
                         OnStatusChanged(e);
                     }));
             }
         }
 
-        private void ProcessStatusChanged(AutomatedTransferStatusChangedEventArgs statusChangedEventArgs)
+        private void UpdateStatusBandType(AutomatedTransferStatusChangedEventArgs statusChangedEventArgs)
         {
             Dispatcher.BeginInvoke(new Action(() => StatusBandType = GetStatusBandTypeFor(statusChangedEventArgs.Status)));
         }
@@ -137,7 +137,7 @@ namespace AlneVan.TransferTabControl
             return StatusBandType.None;
         }
 
-        private void UpdateStatusBand(Status status)
+        private void UpdateStatusToolTip(Status status)
         {
             Dispatcher.BeginInvoke(new Action(() => ToolTipContent = GetStatusBandTooltipContent(status)));
         }
@@ -173,7 +173,7 @@ namespace AlneVan.TransferTabControl
 
         private void UnassignEventHandlers()
         {
-            _autoTransfer.StatusChanged -= UnparentedTransferStatusChanged;
+            _autoTransfer.StatusChanged -= AutoTransferStatusChanged;
             _autoTransfer.TurnOffComputerRequested -= ProcessTurnOffComputerRequested;
             _autoTransfer.CloseApplicationRequested -= ProcessCloseApplicationRequested;
             _autoTransfer.ShowFtpServerSettingsPage -= ProcessShowFtpSettingsPage;
