@@ -291,14 +291,12 @@ namespace AlneVan.FileExplorerControl
         private void AscendingMnuItem_Click(object sender, RoutedEventArgs e)
         {
             // Ascending and Descending re-sort by the last chosen key, held in _sortByType.
-            SortBy sortBy = getCurrentSortBy();
-            _fileExplorerListView.SortListView(sortBy, ListSortDirection.Ascending.ToString());
+            _fileExplorerListView.SortListView(getCurrentSortBy(), ListSortDirection.Ascending.ToString());
         }
 
         private void DescendingMnuItem_Click(object sender, RoutedEventArgs e)
         {
-            SortBy sortBy = getCurrentSortBy();
-            _fileExplorerListView.SortListView(sortBy, ListSortDirection.Descending.ToString());
+            _fileExplorerListView.SortListView(getCurrentSortBy(), ListSortDirection.Descending.ToString());
         }
 
         /// <summary>
@@ -382,13 +380,10 @@ namespace AlneVan.FileExplorerControl
             UncheckAllListViewItemsCheckIcon(_sortByMnuItem);
 
             MenuItem sortByItemToSet = GetMenuItem(sortBy);
-            MenuItem ascendingItem = _ascendingMnuItem;
-            MenuItem descendingItem =  _descendingMnuItem;
 
             // The tag holds the SortBy name set in createSortByItems, so each case matches its
             // enum member. An unknown tag falls back to Name.
-            String tag = (String)sortByItemToSet.Tag;
-            switch (tag)
+            switch ((String)sortByItemToSet.Tag)
             {
                 case "Name":
                     _sortByType = SortBy.Name;
@@ -428,7 +423,7 @@ namespace AlneVan.FileExplorerControl
                     Source = new BitmapImage(new Uri("pack://application:,,,/AlneVan;component/Images/checked.gif")),
                     Stretch = System.Windows.Media.Stretch.None
                 };
-                ascendingItem.Icon = checkedImageAscending;
+                _ascendingMnuItem.Icon = checkedImageAscending;
             }
 
             if (direction == ListSortDirection.Descending.ToString())
@@ -438,7 +433,7 @@ namespace AlneVan.FileExplorerControl
                     Source = new BitmapImage(new Uri("pack://application:,,,/AlneVan;component/Images/checked.gif")),
                     Stretch = System.Windows.Media.Stretch.None
                 };
-                descendingItem.Icon = checkedImageDescending;
+                _descendingMnuItem.Icon = checkedImageDescending;
             }
         }
 
@@ -471,8 +466,7 @@ namespace AlneVan.FileExplorerControl
         {
             // When opened from the keyboard's menu key the menu is centred; otherwise it opens at
             // the mouse pointer.
-            PlacementMode placementMode = (FileExplorerContextMenu.IsOpenedFromAppKey(e)) ? (PlacementMode.Center) : (PlacementMode.MousePoint);
-            PositionContextMenu(placementMode, ZeroOffset);
+            PositionContextMenu(FileExplorerContextMenu.IsOpenedFromAppKey(e) ? PlacementMode.Center : PlacementMode.MousePoint, ZeroOffset);
         }
 
         #region IDisposable

@@ -22,7 +22,6 @@ namespace AlneVan.FileExplorerControl
         private Thread driveLoaderThread;
         private Thread androidLoaderThread;
         private ObservableCollection<NavigationHistoryItem> historyItemsSource;
-        private static Func<DriveInfo, bool> readyDriveFilter;
 
         public event EventHandler<OpenDirectoryRequestedEventArgs> OpenDirectoryRequested;
 
@@ -392,10 +391,8 @@ namespace AlneVan.FileExplorerControl
         private void LoadDrives()
         {
             DriveInfo[] drives = DriveInfo.GetDrives();
-            // The filter delegate is created on first use and cached in a static field. If two
-            // toolbars race here, each builds the same delegate, so either result is fine. Only
-            // drives that report ready get a menu item.
-            foreach (DriveInfo driveInfo in drives.Where(readyDriveFilter ?? (readyDriveFilter = IsDriveReady)))
+            // Only drives that report ready get a menu item.
+            foreach (DriveInfo driveInfo in drives.Where(IsDriveReady))
             {
                 AddDriveItem(driveInfo);
             }

@@ -13,9 +13,9 @@ namespace AlneVan.FileExplorerControl.Converters
             // This uses CurrentCulture instead of the culture argument, which WPF fills from the
             // element's Language (en-US unless set). That way the user's own Windows date and time
             // formats apply.
-            var shortDatePattern = dateTime.ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern);
-            var shortTimePattern = dateTime.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern);
-            return string.Format("{0} {1}", shortDatePattern, shortTimePattern);
+            var dateText = dateTime.ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern);
+            var timeText = dateTime.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern);
+            return string.Format("{0} {1}", dateText, timeText);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
