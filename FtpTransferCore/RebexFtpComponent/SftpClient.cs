@@ -6,7 +6,7 @@ using FtpTransferCore;
 using FtpTransferCore.ClientSettings;
 using FtpTransferCore.FtpComponentContract.Enums;
 using Renci.SshNet.Sftp;
-using SshClient = Renci.SshNet.SftpClient;
+using SshNetSftpClient = Renci.SshNet.SftpClient;
 
 namespace RebexFtpComponent
 {
@@ -16,12 +16,12 @@ namespace RebexFtpComponent
     public class SftpClient : IFtpClient
     {
         private readonly IFtpConnectionSettings _settings;
-        private readonly SshClient _client;
+        private readonly SshNetSftpClient _client;
 
         public SftpClient(IFtpConnectionSettings settings)
         {
             _settings = settings;
-            _client = new SshClient(settings.Host, settings.Port, settings.UserName, settings.Password);
+            _client = new SshNetSftpClient(settings.Host, settings.Port, settings.UserName, settings.Password);
         }
 
         /// <summary>
