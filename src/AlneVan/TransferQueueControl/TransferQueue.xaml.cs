@@ -833,7 +833,7 @@ namespace AlneVan.TransferQueueControl
         {
             if (!Dispatcher.CheckAccess())
             {
-                Dispatcher.Invoke(new Action(() => Remove(transferRequestEx)));
+                Dispatcher.Invoke(() => Remove(transferRequestEx));
                 return;
             }
 
@@ -1003,7 +1003,7 @@ namespace AlneVan.TransferQueueControl
             }
             else
             {
-                Dispatcher.Invoke(new Action(() => FlipTabItemBlink(value)));
+                Dispatcher.Invoke(() => FlipTabItemBlink(value));
             }
         }
 
@@ -1028,7 +1028,7 @@ namespace AlneVan.TransferQueueControl
             }
             else
             {
-                Dispatcher.Invoke(new Action(BlinkMainWindow));
+                Dispatcher.Invoke(BlinkMainWindow);
             }
         }
         /// <summary>
