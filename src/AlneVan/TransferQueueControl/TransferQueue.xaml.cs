@@ -967,8 +967,8 @@ namespace AlneVan.TransferQueueControl
                 e.ActionToPerform = dialog.ShowDialog();
                 _isConflictDlgDisplayed = false;
 
-                // The choice is kept until ResetConflictResolutionForAllIfQueueEmpty finds the queue empty.
-                // It therefore carries across Stop and Start of a non-empty queue.
+                // The choice is kept until ResetConflictResolutionForAllIfQueueEmpty finds the queue
+                // empty. It therefore carries across Stop and Start of a non-empty queue.
                 if (dialog.DoThisForAllConflicts)
                 {
                     _isConflictResolutionForAllEnabled = true;
@@ -1033,9 +1033,9 @@ namespace AlneVan.TransferQueueControl
         }
         /// <summary>
         /// Polls IsVisible once a second on the calling thread. The loop exits when the control
-        /// becomes visible, when disposal starts, or once _waitedTime exceeds four minutes, which is
-        /// after 241 one-second sleeps. _waitedTime holds the elapsed wait and is passed to the conflict
-        /// dialogs.
+        /// becomes visible, when disposal starts, or once _waitedTime exceeds four minutes, which
+        /// is after 241 one-second sleeps. _waitedTime holds the elapsed wait and is passed to the
+        /// conflict dialogs.
         /// </summary>
         private void WaitUntilMainWindowIsVisible()
         {

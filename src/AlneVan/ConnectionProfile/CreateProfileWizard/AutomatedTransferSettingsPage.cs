@@ -602,7 +602,8 @@ namespace AlneVan.ConnectionProfile.CreateProfileWizard
         }
 
         /// <summary>
-        /// Opens the move-location dialog or the delete-options dialog, depending on the left combo.
+        /// Opens the move-location dialog or the delete-options dialog, depending on the left
+        /// combo.
         /// </summary>
         private void btnDelLeft_Click(object sender, EventArgs e)
         {
